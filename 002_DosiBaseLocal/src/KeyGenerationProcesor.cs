@@ -67,11 +67,11 @@ namespace DosiBase.Local
         public LocalKeyData ValidateKey(string key, string hardwareKey = null)
         {
             LocalKeyData result = new LocalKeyData();
-            result.UserKey = key;
 
             ConvertKeyData convertKey = SplitFromUserKey(key);
 
             result = CreateLocalKeyDataFromUserKey(convertKey, hardwareKey);
+            result.UserKey = key;
 
             if (!result.KeyIsValid)
             {

@@ -29,6 +29,11 @@ namespace DosiBase.Classes
 				base(fileOrServerOrConnection)
 		{
 		}
+
+		public DosiBaseContext(System.Data.IDbConnection connection) :
+				base(connection)
+		{
+		}
 		
 		/// <summary>
 		/// The FunctionAttribute name chooses the procedure, not the C# method name. A method can

@@ -70,7 +70,7 @@ namespace DosiBase.Forms
             try
             {
                 listEPDsHistory = Program.dc.ExecuteQuery<cDosimetersHistory>("EXEC pGetEPDHistory {0}", DosimeterId).ToList();
-                listEPDsDataJournalGroups = Program.dc.pEPDsDataJnReadGroup(DIid: DosimeterId).ToList();
+                listEPDsDataJournalGroups = Program.dc.pEPDsDataJnReadGroup(null, DosimeterId, null).ToList();
             }
             catch (Exception ex)
             {
