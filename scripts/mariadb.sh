@@ -59,11 +59,10 @@ EOF
 
 db_stop() {
   local pid=${DOSIBASE_DB_PID:-}
-  [ -n "$pid" ] || { [ -f "${DOSIBASE_DB_DIR:-}/mysqld.pid" ] && pid=$(cat "$DOSIBASE_DB_DIR/mysqld.pid"); }
-  [ -n "$pid" ] || return 0
-  kill "$pid" 2>/dev/null
-  wait "$pid" 2>/dev/null # returns at once when this shell did not start it
+  if [ -z "$pid" ] && [ -f "${DOSIBASE_DB_DIR:-}/mysqld.pid" ]; then pid=$(cat "$DOSIBASE_DB_DIR/mysqld.pid"); fi
+  if [ -z "$pid" ]; then return 0; fi
+  kill "$pid" 2>/dev/null || true
+  wait "$pid" 2>/dev/null || true # returns at once when this shell did not start it
   while kill -0 "$pid" 2>/dev/null; do sleep 0.2; done
   unset DOSIBASE_DB_PID
-  return 0
 }

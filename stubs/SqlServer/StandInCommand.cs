@@ -58,7 +58,7 @@ namespace SqlServerStandIn
             if (CommandType == CommandType.StoredProcedure)
             {
                 inner.CommandType = CommandType.StoredProcedure;
-                inner.CommandText = CommandText.Replace("[", "").Replace("]", "").Replace("dbo.", "");
+                inner.CommandText = Bracket.Replace(Dbo.Replace(CommandText, ""), "$1");
             }
             else
             {
