@@ -15,9 +15,12 @@ FROM tDosimeters d
 JOIN tDosimeterTypes t ON t.Tid = d.Tid
 LEFT JOIN tUsers u ON u.Uid = d.Kas;
 
+-- Passive dosimeter types only, as vDosimeters4List: the types dosimeters are added with
+-- (EPDs come in through pEPDsInsert).
 CREATE VIEW vDosimeterTypes4List AS
 SELECT t.Tid, t.Type, t.TypeName, t.IsEPD
-FROM tDosimeterTypes t;
+FROM tDosimeterTypes t
+WHERE t.IsEPD = 'F';
 
 CREATE VIEW vDosimeterTypes AS
 SELECT t.Tid, t.Type, t.TypeName, t.MaxTimes, t.MaxCalibration, t.MaxDays,

@@ -36,7 +36,8 @@ INSERT INTO tDosimeters (Did, Tid, No, Enabled, Kas, Kad) VALUES
   (2, 1, 1000002, 'T', 1, '2024-01-02 09:00:00'),
   (3, 1, 1000003, 'F', 1, '2024-01-02 09:00:00'),
   (4, 2, 2000001, 'T', 1, '2024-01-02 09:00:00'),
-  (5, 3, 1234567, 'T', 1, '2024-01-02 09:00:00');
+  (5, 3, 1234567, 'T', 1, '2024-01-02 09:00:00'),
+  (6, 3, 1234568, 'T', 1, '2024-01-02 09:00:00');
 
 INSERT INTO tCalibrations (Did, Calibrated, Kas, Kad) VALUES (1, '2023-12-15 10:00:00', 1, '2023-12-15 10:05:00');
 
@@ -44,13 +45,17 @@ INSERT INTO tDosimetersAssignments (DAid, Cid, Did, DateFrom, DateTo, Confirmed,
   (1, 1, 1, '2024-01-05 00:00:00', '2024-02-05 00:00:00', 'T', '2024-02-05 12:00:00', 1, '2024-01-05 08:00:00'),
   (2, 2, 2, '2024-01-05 00:00:00', '2024-02-05 00:00:00', 'T', NULL, 1, '2024-01-05 08:00:00');
 
+-- EPD.Issue writes every group (the Shallow, HP10G and HP10N ones too), so each has values.
 INSERT INTO tEPDsDeviceThresholds (EPDDeviceThresholdId, Description, DoseWarningThreshold, DoseAlarmThreshold,
   DoseRateWarningThreshold, DoseRateAlarmThreshold, DoseWarningThresholdShallow, DoseAlarmThresholdShallow,
-  StayTime, Reserve, Kas) VALUES
-  (1, 'Standard', 50, 100, 500, 1000, NULL, NULL, 0, 0, 1),
-  (2, 'Interventional', 200, 400, 2000, 5000, 1000, 2000, 60, 0, 1);
+  DoseRateWarningThresholdShallow, DoseRateAlarmThresholdShallow, DoseWarningThresholdHP10G, DoseAlarmThresholdHP10G,
+  DoseRateWarningThresholdHP10G, DoseRateAlarmThresholdHP10G, DoseWarningThresholdHP10N, DoseAlarmThresholdHP10N,
+  DoseRateWarningThresholdHP10N, DoseRateAlarmThresholdHP10N, StayTime, Reserve, Kas) VALUES
+  (1, 'Standard', 50, 100, 500, 1000, 250, 500, 2500, 5000, 50, 100, 500, 1000, 50, 100, 500, 1000, 0, 0, 1),
+  (2, 'Interventional', 200, 400, 2000, 5000, 1000, 2000, 10000, 20000, 200, 400, 2000, 5000, 200, 400, 2000, 5000, 60, 0, 1);
 
 -- EPD 1234567: issued to Anna and returned (DIid 1, 2), then issued to Peter (DIid 3, still out).
+-- EPD 1234568 (Did 6) has never been issued: scripts/sample-epd.txt attaches it to the simulated reader.
 INSERT INTO tEPDsIssue (DIid, PDIid, Cid, Did, Statuss, `When`, EPDDeviceThresholdId,
   Dose1, Dose2, Dose3, Dose4, Dose1Peak, Dose2Peak, Dose3Peak, Dose4Peak, Kas, Kad) VALUES
   (1, 0, 1, 5, 'I', '2024-03-01 08:00:00', 1, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, 1, '2024-03-01 08:00:00'),

@@ -334,7 +334,26 @@ namespace DosiBase
 
         internal static void ReportShowDialog(string title, string reportName, string[] parameters, object[] dataSources)
         {
-            throw new NotImplementedException("Issue 5: Dosimeters, dosimeter types and the history report");
+            // The report definition Reports\<reportName>.rdlc beside the exe, shown by the report
+            // viewer in a dialog. parameters are "Name=Value" pairs; dataSources go to the
+            // definition's data sets in their order.
+            using (var form = new Form { Text = title, Name = "ReportView", ClientSize = new System.Drawing.Size(1100, 600), StartPosition = FormStartPosition.CenterParent, ShowIcon = false, ShowInTaskbar = false, MinimizeBox = false })
+            {
+                var viewer = new ReportViewer.ReportViewer { Dock = DockStyle.Fill, ReportPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", reportName + ".rdlc") };
+                var close = new Button { Text = Translate("Close"), DialogResult = DialogResult.Cancel, Dock = DockStyle.Bottom, Height = 32 };
+                form.Controls.Add(viewer);
+                form.Controls.Add(close);
+                form.CancelButton = close;
+                foreach (string parameter in parameters)
+                {
+                    int eq = parameter.IndexOf('=');
+                    if (eq > 0) viewer.Parameters[parameter.Substring(0, eq)] = parameter.Substring(eq + 1);
+                }
+                foreach (object dataSource in dataSources)
+                    viewer.DataSources.Add(dataSource as System.Collections.IEnumerable ?? new[] { dataSource });
+                viewer.RefreshReport();
+                form.ShowDialog();
+            }
         }
     }
 }

@@ -92,7 +92,23 @@ namespace DosiBase.Classes
         [Column] public long Did { get; set; }
         [Column] public long No { get; set; }
         [Column] public string Statuss { get; set; }
+        [Column(Name = "When")] public DateTime When { get; set; }
         [Column] public string Name { get; set; }
+        [Column] public string RegNo { get; set; }
+        [Column] public long? EPDDeviceThresholdId { get; set; }
+        /// <summary>Doses and peak rates read at a return ("D"): Dose1..4 = Hp10, Hp07, Hp10G, Hp10N.</summary>
+        [Column] public decimal? Dose1 { get; set; }
+        [Column] public decimal? Dose2 { get; set; }
+        [Column] public decimal? Dose3 { get; set; }
+        [Column] public decimal? Dose4 { get; set; }
+        [Column] public decimal? Dose1Peak { get; set; }
+        [Column] public decimal? Dose2Peak { get; set; }
+        [Column] public decimal? Dose3Peak { get; set; }
+        [Column] public decimal? Dose4Peak { get; set; }
+        [Column] public DateTime? Dose1PeakTimeUTC { get; set; }
+        [Column] public DateTime? Dose2PeakTimeUTC { get; set; }
+        [Column] public DateTime? Dose3PeakTimeUTC { get; set; }
+        [Column] public DateTime? Dose4PeakTimeUTC { get; set; }
         [Column] public string Kas { get; set; }
         [Column] public DateTime Kad { get; set; }
     }
@@ -165,6 +181,8 @@ namespace DosiBase.Classes
         [Column] public long Hp10G { get; set; }
         [Column] public long Hp07 { get; set; }
         [Column] public long Hp10N { get; set; }
+        [Column(UpdateCheck = UpdateCheck.Never)] public long? Kas { get; set; }
+        [Column(UpdateCheck = UpdateCheck.Never)] public DateTime Kad { get; set; }
     }
 
     public class tUnit
@@ -270,6 +288,7 @@ namespace DosiBase.Classes
         [Column] public string FaultCodeDecoded { get; set; }
         [Column] public long OtherBits { get; set; }
         [Column] public string DoseAlarmsJson { get; set; }
+        [Column] public DateTime Kad { get; set; }
     }
 
     public class cClientsDose
@@ -317,7 +336,9 @@ namespace DosiBase.Classes
         public decimal Resp3 { get; set; }
         public decimal Resp4 { get; set; }
         public string Unit { get; set; }
-        public DateTime DataGot { get; set; }
+        // A new entry starts at now: ImportDataEdit puts DataGot into a DateTimePicker, which
+        // refuses DateTime.MinValue.
+        public DateTime DataGot { get; set; } = DateTime.Now;
     }
 
     public class ElementTypeItem

@@ -48,7 +48,7 @@ namespace DosiBase.Forms
             // CCalibrated
             // 
             this.CCalibrated.Text = "Calibrated";
-            this.CCalibrated.Width = 120;
+            this.CCalibrated.Width = 135;
             // 
             // CStatuss
             // 
