@@ -173,7 +173,7 @@ namespace DosiBase.Tests
                 Ui.Press(form, "Verify");
                 Assert.Equal(new[] { "Success!", "Success!", "Date is in the future!" }, Rows(form).Select(r => r[1]));
             }
-            Assert.Empty(Calibrations(8800002).Where(c => c.When.Year < 2025));
+            Assert.DoesNotContain(Calibrations(8800002), c => c.When.Year < 2025);
         }
 
         static ImportDataEdit Editor(ImpData data, params ImpData[] list)
