@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -47,23 +48,55 @@ namespace DosiBase.Tests
             Assert.Equal("admin", Program.ProgramUser.LoginName);
         }
 
+        /// <summary>Preferences' checkboxes and the Program flag that each one's key sets.</summary>
+        static readonly Dictionary<string, Func<bool>> flags = new Dictionary<string, Func<bool>>
+        {
+            ["cbHideDisabledClients"] = () => Program.HideDisabledClients, ["cbClearEPD"] = () => Program.ClearEPDOnDeissue,
+            ["cbShowRegNo"] = () => Program.ShowRegNoInReports, ["cbPrintEPDTicket"] = () => Program.PrintEPDTicket,
+            ["cbShowLogInSelfService"] = () => Program.ShowLogInSelfService, ["cbReadEPDProfile"] = () => Program.ReadEPDProfile,
+            ["cbCheckCalibration"] = () => Program.CheckEPDCalibration, ["cbEnableNetDose"] = () => Program.EnableNetDose,
+            ["cbTasksOnIssue"] = () => Program.TasksOnIssue, ["cbAutoIssue"] = () => Program.SSAutoIssue,
+            ["cbReIssue"] = () => Program.ReIssue, ["cbTimeOnIssue"] = () => Program.TimeOnIssue,
+            ["cbAutoLoadSS"] = () => Program.KioskMode, ["cbReadEPDStatusCodes"] = () => Program.ReadEPDStatusCodes,
+            ["cbSmallScreen"] = () => Program.SmallScreen,
+        };
+
         [Fact]
-        public void Preferences_Save_IsReadBackBySettings()
+        public void Preferences_Save_WritesEveryKey_AndSettingsReadThemBack()
         {
             try
             {
+                List<string> messages;
                 using (var form = new Preferences())
                 {
+                    Assert.True(Ui.Get<TextBox>(form, "tbServer").ReadOnly);
+                    Assert.False(Ui.Get<CheckBox>(form, "cbPrintEPDTicket").Enabled);
+                    Assert.Equal("English", Ui.Get<ComboBox>(form, "cbLanguage").Text);
+                    Assert.Contains("COM1", Ui.Get<ComboBox>(form, "cComNo").Items.Cast<object>().Select(i => i.ToString()));
+                    var before = flags.ToDictionary(f => f.Key, f => f.Value());
+                    foreach (var flag in flags)
+                        Ui.Get<CheckBox>(form, flag.Key).Checked = !flag.Value();
+                    Ui.Get<TextBox>(form, "tbErrorLog").Text = "errors.log";
+                    Ui.Get<TextBox>(form, "tbImportFolder").Text = "/tmp";
+                    Ui.Get<TextBox>(form, "tbPin").Text = "4321";
+                    Ui.Get<ComboBox>(form, "cbColorTheme").SelectedIndex = 0;
                     Ui.Get<ComboBox>(form, "cbUnit").SelectedValue = "mSv";
                     Ui.Get<NumericUpDown>(form, "nudDigitsAfterDecimal").Value = 3;
-                    Ui.Get<CheckBox>(form, "cbClearEPD").Checked = true;
-                    Ui.Run(() => Ui.Click(form, "bOK_Click"));
+                    messages = Ui.Run(() => Ui.Click(form, "bOK_Click"));
+                    foreach (var flag in flags)
+                        Assert.True(before[flag.Key] != flag.Value(), flag.Key);
                 }
+                Assert.Equal("Close and open the program, the changes to take effect!", messages.Single());
                 var ini = File.ReadAllLines(Program.IniFile);
                 Assert.Contains("ClearEPDOnDeissue = True", ini);
                 Assert.Contains("ComNo = 1", ini);
+                Assert.Contains("KioskMode = false", ini);
+                Assert.Contains("DBUser = ", ini);
+                Assert.Equal("errors.log", Program.FileErrorLog);
+                Assert.Equal("/tmp", Program.ImportFolder);
+                Assert.Equal("4321", Program.PIN);
+                Assert.Equal(ThemeId.ForestGreen, Program.ColorTheme);
                 Assert.Equal("COM1", Program.comNoString);
-                Assert.True(Program.ClearEPDOnDeissue);
                 Assert.Equal("mSv", Program.UnitText);
                 Assert.Equal(1000m, Program.UnitCoefficient);
                 Assert.Equal("N3", Program.NumberFormat);
@@ -72,6 +105,80 @@ namespace DosiBase.Tests
             finally
             {
                 Program.Start(new[] { TestDb.WriteIni("admin", "admin") });
+            }
+        }
+
+        [Fact]
+        public void Preferences_RestartNote_OnlyForLanguageUnitPortOrNetDose()
+        {
+            try
+            {
+                using (var form = new Preferences())
+                {
+                    Ui.Get<CheckBox>(form, "cbShowRegNo").Checked = true;
+                    Ui.Get<NumericUpDown>(form, "nudDigitsAfterDecimal").Value = 4;
+                    Assert.Empty(Ui.Run(() => Ui.Click(form, "bOK_Click")));
+                }
+                Assert.True(Program.ShowRegNoInReports);
+                using (var form = new Preferences())
+                {
+                    Ui.Get<CheckBox>(form, "cbEnableNetDose").Checked = true;
+                    Assert.Single(Ui.Run(() => Ui.Click(form, "bOK_Click")));
+                }
+            }
+            finally
+            {
+                Program.Start(new[] { TestDb.WriteIni("admin", "admin") });
+            }
+        }
+
+        [Fact]
+        public void Preferences_EmptyFieldOrUnreadableFile_SavesNothing()
+        {
+            string ini = Program.IniFile, text = File.ReadAllText(ini);
+            using (var form = new Preferences())
+            {
+                form.Show();
+                Ui.Click(form, "bSystem_Click");
+                var errorLog = Ui.Get<TextBox>(form, "tbErrorLog");
+                errorLog.Text = " ";
+                Assert.Equal("Please, enter the value!", Ui.Run(() => Ui.Click(form, "bOK_Click")).Single());
+                Assert.Same(errorLog, form.ActiveControl);
+                Assert.Equal(text, File.ReadAllText(ini));
+
+                errorLog.Text = "errors.log";
+                Program.IniFile = ini + ".missing";
+                try
+                {
+                    Assert.StartsWith("Error!", Ui.Run(() => Ui.Click(form, "bOK_Click")).Single());
+                }
+                finally
+                {
+                    Program.IniFile = ini;
+                }
+                Assert.Contains(".missing", File.ReadAllLines(Program.FileErrorLog).Last());
+                Assert.False(File.Exists(ini + ".missing"));
+            }
+        }
+
+        [Fact]
+        public void WriteIniFile_ReplacesTheFirstMatchingKey_AndAppendsANewOne()
+        {
+            string ini = Program.IniFile;
+            Program.IniFile = Path.GetTempFileName();
+            try
+            {
+                File.WriteAllLines(Program.IniFile, new[] { "Unit = uSv", "PIN = 1" });
+                WriteIniFile.UpdateSetting("Unit", "mSv");
+                Assert.Equal("Unit = uSv", File.ReadAllLines(Program.IniFile)[0]);
+                WriteIniFile.UpdateSetting("Unit", "mSv", true);
+                WriteIniFile.UpdateSetting("ComNo", "3");
+                WriteIniFile.WriteSettingInIniFile();
+                Assert.Equal(new[] { "Unit = mSv", "PIN = 1", "ComNo = 3" }, File.ReadAllLines(Program.IniFile));
+            }
+            finally
+            {
+                Program.IniFile = ini;
             }
         }
 
@@ -114,6 +221,23 @@ namespace DosiBase.Tests
                 Assert.Equal("Register [RAD] is used! It can't be deleted!", messages.Single());
                 Assert.Contains(Program.Professions, p => p.Code == "RAD");
             }
+        }
+    
+        [Fact]
+        public void Register_UnknownType_ChangesNothing()
+        {
+            long Rows() => Program.dc.ExecuteQuery<long>("SELECT (SELECT COUNT(*) FROM tProfessions) + (SELECT COUNT(*) FROM tOperations) + (SELECT COUNT(*) FROM tRiskCategories) + (SELECT COUNT(*) FROM tCountries)").Single();
+            long rows = Rows();
+            using (var form = new Register("Department", -1))
+            {
+                form.Show();
+                Assert.Empty(form.lvRegister.Items);
+                form.tbCode.Text = "X";
+                form.tbName.Text = "Nothing";
+                Assert.Empty(Ui.Run(() => Ui.Press(form, "Add")));
+            }
+            Assert.Equal(rows, Rows());
+            Program.dc.Connection.Close();
         }
     }
 }
