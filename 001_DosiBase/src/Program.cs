@@ -126,6 +126,7 @@ namespace DosiBase
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            Application.ThreadException += (sender, e) => LogError(e.Exception.Message, true);
             try
             {
                 if (Start(args))

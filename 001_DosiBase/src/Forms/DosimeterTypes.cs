@@ -96,6 +96,7 @@ namespace DosiBase.Forms
                 // the first row is selected instead.
                 LocateListViewItem(dosimeterTypesEdit.Tid);
             }
+            dosimeterTypesEdit.Dispose();
 
             if (lvDosimeterTypes.Items.Count > 0)
             {
@@ -122,6 +123,7 @@ namespace DosiBase.Forms
 
                 LocateListViewItem(dosimeterTypesEdit.Tid);
             }
+            dosimeterTypesEdit.Dispose();
 
             if (lvDosimeterTypes.Items.Count > 0)
             {

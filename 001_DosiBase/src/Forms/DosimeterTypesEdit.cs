@@ -239,6 +239,7 @@ namespace DosiBase.Forms
                     tbDTName.Text = "";
                 }
             }
+            frm.Dispose();
         }
 
         protected override void Dispose(bool disposing)

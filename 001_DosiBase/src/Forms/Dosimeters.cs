@@ -75,6 +75,7 @@ namespace DosiBase.Forms
                 this.ManageButtons();
                 this.LocateListViewItem(formEx.Did);
             }
+            formEx.Dispose();
             if (lvDosimeters.Items.Count > 0)
                 lvDosimeters.Focus();
         }
@@ -218,6 +219,7 @@ namespace DosiBase.Forms
                 this.ManageButtons();
                 this.LocateListViewItem(Dosimeter.Did);
             }
+            formEx.Dispose();
         }
 
         private void bIssued_Click(object sender, EventArgs e)
@@ -225,6 +227,7 @@ namespace DosiBase.Forms
             //show " Issued dosimeters "
             PromptRIssuedDosimeters formEx = new PromptRIssuedDosimeters("TLD", 0);
             formEx.ShowDialog();
+            formEx.Dispose();
         }
 
         private void bFind_Click(object sender, EventArgs e)

@@ -297,6 +297,7 @@ namespace DosiBase.Forms
                 tbRegNo.Text = Form.GoTo.RegNo;
                 UpdateClient();
             }
+            Form.Dispose();
 
             tbRegNo.SelectAll();
             tbRegNo.Focus();
