@@ -170,8 +170,8 @@ END //
 -- reading ('D'), newest first.
 CREATE PROCEDURE pGetDosimeterHistory(p_Did BIGINT)
 BEGIN
-  SELECT h.DIid, h.`When`, h.Status, h.Darbiba, h.Hp10, h.Hp10G, h.Hp07, h.Hp10N,
-         IFNULL(u.Name, '') AS Kas, h.Kad
+  SELECT h.DIid, h.`When`, h.Status, h.Darbiba, CAST(h.Hp10 AS DECIMAL(18,3)) AS Hp10, CAST(h.Hp10G AS DECIMAL(18,3)) AS Hp10G,
+         CAST(h.Hp07 AS DECIMAL(18,3)) AS Hp07, CAST(h.Hp10N AS DECIMAL(18,3)) AS Hp10N, IFNULL(u.Name, '') AS Kas, h.Kad
   FROM (
     SELECT CAST(0 AS SIGNED) AS DIid, x.DataGot AS `When`, CONCAT('Data for ', IFNULL(c.Name, '')) AS Status,
            'R' AS Darbiba, x.Hp10, x.Hp10G, x.Hp07, x.Hp10N, x.Kas, x.Kad
@@ -202,10 +202,10 @@ BEGIN
   SELECT i.DIid, i.`When`,
          CONCAT(IF(i.Statuss = 'I', 'EPD issued to ', 'EPD deissued from '), IFNULL(c.Name, '')) AS Status,
          i.Statuss AS Darbiba,
-         CAST(ROUND(IFNULL(i.Dose1, 0)) AS SIGNED) AS Hp10,
-         CAST(ROUND(IFNULL(i.Dose3, 0)) AS SIGNED) AS Hp10G,
-         CAST(ROUND(IFNULL(i.Dose2, 0)) AS SIGNED) AS Hp07,
-         CAST(ROUND(IFNULL(i.Dose4, 0)) AS SIGNED) AS Hp10N,
+         IFNULL(i.Dose1, 0) AS Hp10,
+         IFNULL(i.Dose3, 0) AS Hp10G,
+         IFNULL(i.Dose2, 0) AS Hp07,
+         IFNULL(i.Dose4, 0) AS Hp10N,
          IFNULL(u.Name, '') AS Kas, i.Kad
   FROM tEPDsIssue i
   LEFT JOIN tClients c ON c.Cid = i.Cid

@@ -147,7 +147,8 @@ namespace DosiBase
         {
             IniFile = args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DosiBase.ini");
             ReadSettings();
-            DosiBaseSocketClient = new DosiBaseSocketClient(ServerName, ServerPort);
+            // localDB: the database is LocalDB on this machine, and so is the DosiBase server.
+            DosiBaseSocketClient = new DosiBaseSocketClient(ServerName == "localDB" ? "localhost" : ServerName, ServerPort);
             if (!SignIn())
                 return false;
             ReadSettings();
@@ -187,12 +188,16 @@ namespace DosiBase
 
         /// <summary>
         /// Opens Program.dc as the given user on the connection type the ini names (SqlConnection
-        /// by default) and reads the user's row. Throws with the database's refusal.
+        /// by default; with ServerName localDB, LocalDB's Dosibase.mdf in AppDataFolder, as
+        /// Preferences' Backup and Restore open it) and reads the user's row. Throws with the
+        /// database's refusal.
         /// </summary>
         internal static void Connect(string user, string password)
         {
             string connectionString = "Server=" + ServerName + ", " + DosiBaseSocketClient.DosiBaseServerParams.SQLPort + ";Database=" + DosiBaseSocketClient.DosiBaseServerParams.DataBase + ";User ID=" + user + ";Password=" + password + ";";
-            IDbConnection connection = string.IsNullOrEmpty(DbConnectionType)
+            IDbConnection connection = ServerName == "localDB"
+                ? new SqlConnection(@"Data Source = (localdb)\MSSQLLocalDB;AttachDbFilename=" + Path.Combine(AppDataFolder, "Dosibase.mdf") + ";Initial Catalog = dosibase; Integrated Security = True")
+                : string.IsNullOrEmpty(DbConnectionType)
                 ? new SqlConnection(connectionString)
                 : (IDbConnection)Activator.CreateInstance(Type.GetType(DbConnectionType, true), connectionString);
             connection.Open();

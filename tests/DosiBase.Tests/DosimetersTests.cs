@@ -270,7 +270,7 @@ namespace DosiBase.Tests
                 Assert.Equal(new[] { "When", "Status", "Hp(10)", "Hp(3)", "Hp(0.07)", "Hp(10) n", "Modified by", "Modified" }, columns);
                 Assert.StartsWith("Dosimeter history", heading);
                 Assert.Equal(shown, report.Select(r => r[1]));
-                Assert.Contains(new[] { "2024-02-10 10:00:00", "Data for Anna Sample", "120", "", "150", "", "Administrator", "2024-02-10 10:00:00" }, report);
+                Assert.Contains(new[] { "2024-02-10 10:00:00", "Data for Anna Sample", "120.00", "", "150.00", "", "Administrator", "2024-02-10 10:00:00" }, report);
                 Assert.Contains(report, r => r[0] == "2023-12-15 10:00:00" && r[1] == "Calibration");
             }
         }

@@ -265,7 +265,7 @@ namespace DosiBase.Tests
                 Ui.Run(() => Menu(main, "EPD history"), f => { historyRows = Rows(Ui.Get<ListView>(f, "lvHistory")); f.Close(); });
             }
             Assert.Equal(new[] { issues[0].DIid + "|D|Deissued", issues[1].DIid + "|I|Issued" }, issueRows.Select(r => string.Join("|", r.Split('|').Where((c, i) => i < 2 || i == 4))));
-            Assert.Equal(new[] { "EPD deissued from " + person.Name + "||2.00|2.00|||", "EPD issued to " + person.Name + "||||||X" },
+            Assert.Equal(new[] { "EPD deissued from " + person.Name + "||2.00|1.50|||", "EPD issued to " + person.Name + "||||||X" },
                 historyRows.Select(r => string.Join("|", r.Split('|').Where((c, i) => i != 0 && i != 6))));
 
             // View (EPD issues: both rows handed over; EPD history: DIid alone) and Status open dialogs.
@@ -295,7 +295,7 @@ namespace DosiBase.Tests
                 Assert.True(Ui.Get<Button>(view, "bStatus").Visible && Ui.Get<Button>(view, "bStatus").Enabled);
                 Assert.Equal(new[] { "Operating status|0 (None)", "Fault status|0", "Alarm status|0", "Issue count|0", "Fault code|0 - No fault", "Other bits|0", "Dose alarms|-" },
                     Open(view, "bStatus_Click", f => Rows(((EPDsStatus)f).lvStatus).Skip(1).ToArray()));
-                Assert.Equal(new[] { "EPD history " + no, "EPD deissued from " + person.Name + "||2|2|", "EPD issued to " + person.Name + "||||" },
+                Assert.Equal(new[] { "EPD history " + no, "EPD deissued from " + person.Name + "||1.50|2.00|", "EPD issued to " + person.Name + "||||" },
                     Open(view, "bPrint_Click", f => new[] { f.Text }.Concat(Rows(f.Controls.OfType<ReportViewer.ReportViewer>().Single().Table).Select(r => string.Join("|", r.Split('|').Skip(1).Take(5)))).ToArray()));
             }
         }

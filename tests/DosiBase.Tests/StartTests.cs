@@ -239,5 +239,31 @@ namespace DosiBase.Tests
             Assert.Equal(rows, Rows());
             Program.dc.Connection.Close();
         }
+
+        [Fact]
+        public void Register_CodeIsTypedNoLongerThanItsColumn_AndTheNextGoodEntryIsStored()
+        {
+            // Typed key by key (WM_CHAR), as the keyboard does: MaxLength holds only typed text.
+            var wndProc = typeof(TextBox).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            void Type(TextBox box, string text)
+            {
+                box.Text = "";
+                foreach (char c in text)
+                    wndProc.Invoke(box, new object[] { Message.Create(box.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
+            }
+            using (var form = new Register("Operation", -1))
+            {
+                form.Show();
+                Type(form.tbCode, "ABCDEFGHIJKLMNOPQRSTUVWXYZ");
+                Type(form.tbName, "Alphabet");
+                Assert.Empty(Ui.Run(() => Ui.Press(form, "Add")));
+                Type(form.tbCode, "CT");
+                Type(form.tbName, "Computed tomography");
+                Assert.Empty(Ui.Run(() => Ui.Press(form, "Add")));
+                Assert.Equal("ABCDEFGHIJKLMNOPQRST", Program.Operations.Single(o => o.Name == "Alphabet").Code);
+                Assert.Equal("Computed tomography", Program.dc.ExecuteQuery<string>("SELECT Name FROM tOperations WHERE Code = 'CT'").Single());
+                Program.dc.Connection.Close();
+            }
+        }
     }
 }

@@ -71,10 +71,10 @@ namespace DosiBase.Classes
         [Column(Name = "When")] public DateTime When { get; set; }
         [Column] public string Status { get; set; }
         [Column] public string Darbiba { get; set; }
-        [Column] public long Hp10 { get; set; }
-        [Column] public long Hp10G { get; set; }
-        [Column] public long Hp07 { get; set; }
-        [Column] public long Hp10N { get; set; }
+        [Column] public decimal Hp10 { get; set; }
+        [Column] public decimal Hp10G { get; set; }
+        [Column] public decimal Hp07 { get; set; }
+        [Column] public decimal Hp10N { get; set; }
         [Column] public string Kas { get; set; }
         [Column] public DateTime Kad { get; set; }
 

@@ -94,7 +94,7 @@ namespace DosiBase.Forms
 
         internal void FillPersons()
         {
-            persons = Program.dc.ExecuteQuery<vClient>("SELECT * FROM vClients a WITH (NOLOCK) WHERE a.Enabled = 'T' AND a.Type = 'U'").OrderBy(c => c.Name).ToList();
+            persons = Program.dc.ExecuteQuery<vClient>("SELECT * FROM vClients a WITH (NOLOCK) WHERE a.Type = 'U'" + (Program.HideDisabledClients ? " AND a.Enabled = 'T'" : "")).OrderBy(c => c.Name).ToList();
             Program.dc.Connection.Close();
             lvPersons.Items.Clear();
             foreach (var client in persons)

@@ -14,8 +14,8 @@ namespace DosiBase.Forms
     {
         private readonly string formType;
         internal ListView lvRegister = new ListView { Left = 10, Top = 10, Width = 420, Height = 260, View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
-        internal TextBox tbCode = new TextBox { Left = 10, Top = 280, Width = 100 };
-        internal TextBox tbName = new TextBox { Left = 120, Top = 280, Width = 310 };
+        internal TextBox tbCode = new TextBox { Left = 10, Top = 280, Width = 100, MaxLength = 20 };
+        internal TextBox tbName = new TextBox { Left = 120, Top = 280, Width = 310, MaxLength = 255 };
 
         public long Id { get; private set; }
 
