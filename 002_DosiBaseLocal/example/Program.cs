@@ -55,7 +55,17 @@ namespace DosiBase.Local.Example
 
         private static bool Validate(KeyGenerationProcesor processor, string key, string hardwareKey)
         {
-            LocalKeyData result = processor.ValidateKey(key, hardwareKey);
+            LocalKeyData result;
+            try
+            {
+                result = processor.ValidateKey(key, hardwareKey);
+            }
+            catch (Exception ex)
+            {
+                // A mistyped key can make the library throw: that is a refusal too.
+                Console.WriteLine($"refused:  {key} ({ex.Message.Replace(Environment.NewLine, " ")})");
+                return false;
+            }
             if (result.KeyIsValid)
             {
                 string till = result.ValidTill.HasValue ? result.ValidTill.Value.ToString("yyyy-MM-dd") : "no expiry";
