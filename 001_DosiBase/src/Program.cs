@@ -6,6 +6,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using DosiBase.Classes;
 using DosiBase.Forms;
@@ -157,14 +159,14 @@ namespace DosiBase
         }
 
         /// <summary>
-        /// Kiosk mode signs in with DBUser/DBPass from the ini; otherwise the login dialog asks
-        /// until the database accepts the user or Cancel is pressed.
+        /// Kiosk mode signs in with DBUser and DBPass (protected by Preferences) from the ini;
+        /// otherwise the login dialog asks until the database accepts the user or Cancel is pressed.
         /// </summary>
         static bool SignIn()
         {
             if (KioskMode && !string.IsNullOrEmpty(DBUser))
             {
-                Connect(DBUser, DBPass);
+                Connect(DBUser, Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(DBPass), null, DataProtectionScope.CurrentUser)));
                 return true;
             }
             while (true)

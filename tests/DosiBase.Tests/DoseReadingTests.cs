@@ -200,5 +200,50 @@ namespace DosiBase.Tests
             var row = Readings().Single();
             Assert.Equal(new long[] { 1, 2, 3, 4 }, new[] { row.Hp10, row.Hp10G, row.Hp07, row.Hp10N });
         }
+
+        [Fact]
+        public void AddDoseReading_OpenedOnAReading_TakesItsType()
+        {
+            Program.dc.ExecuteCommand("INSERT INTO tDosimetersData (Cid, Tid, DataGot, Hp10, Hp10G, Hp07, Hp10N, Kas) VALUES ({0}, {1}, '2024-05-01', 1, 2, 3, 4, 1)", cid, tid);
+            var ddid = Program.dc.ExecuteQuery<long>("SELECT DDid FROM tDosimetersData WHERE Cid = {0}", cid).Single();
+            Program.dc.Connection.Close();
+            using (var form = new DosimetersDataInsert { DDid = ddid, Cid = cid })
+            {
+                form.Show();
+                Assert.Empty(Ui.Run(() => Ui.Press(form, "Save")));
+                Assert.Equal("", Ui.Get<ErrorProvider>(form, "errorProviderInsert").GetError(Ui.Get<TextBox>(form, "tbType")));
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+            Assert.Equal(new[] { tid, tid }, Readings().Select(r => r.Tid));
+        }
+
+        [Fact]
+        public void AddAndEditDoseReading_RefusedByTheDatabase_ShowTheErrorAndStayOpen()
+        {
+            using (var form = new DosimetersDataInsert { Cid = cid })
+            {
+                form.Show();
+                Ui.Run(() => Ui.Click(form, "btnDosimeterTypes_Click"), view => ChooseType(view, TypeName));
+                Fill(form, "1", "2", "3", "4", InsertBoxes);
+                // Another user deletes the chosen type meanwhile.
+                Program.dc.ExecuteCommand("DELETE FROM tDosimeterTypes WHERE Tid = {0}", tid);
+                Assert.Equal(new[] { "Dosimeter type not found!" }, Ui.Run(() => Ui.Press(form, "Save")));
+                Assert.Equal(DialogResult.None, form.DialogResult);
+            }
+            Assert.Empty(Readings());
+
+            Program.dc.ExecuteCommand("INSERT INTO tDosimetersData (Cid, Tid, DataGot, Hp10, Hp10G, Hp07, Hp10N, Kas) VALUES ({0}, 1, '2024-05-01', 1, 2, 3, 4, 1)", cid);
+            var ddid = Program.dc.ExecuteQuery<long>("SELECT DDid FROM tDosimetersData WHERE Cid = {0}", cid).Single();
+            Program.dc.Connection.Close();
+            using (var form = new DosimetersDataEdit { DDid = ddid, Cid = cid })
+            {
+                form.Show();
+                // Another user deletes the reading meanwhile.
+                Program.dc.ExecuteCommand("DELETE FROM tDosimetersData WHERE DDid = {0}", ddid);
+                Fill(form, "10", "20", "30", "40", EditBoxes);
+                Assert.Single(Ui.Run(() => Ui.Press(form, "Save")));
+                Assert.Equal(DialogResult.None, form.DialogResult);
+            }
+        }
     }
 }

@@ -131,6 +131,11 @@ namespace DosiBase.Tests
                 Assert.Equal("FROM should NOT be greater than TO!", messages.Single());
                 Assert.Empty(Query<long>("SELECT a.Did FROM tDosimeters a WHERE a.No IN (7700011, 7700012)"));
 
+                // An emptied From asks for a number, and the dialog stays open.
+                Ui.Get<DosimeterNo>(add, "dnNoMin").Text = "";
+                Assert.Equal(new[] { "Please, enter number!" }, Ui.Run(() => Ui.Press(add, "OK"), null, DialogResult.Yes));
+                Assert.True(add.Visible);
+
                 // The sample's 1000001 is a TLD-WB badge: the insert fails and the dialog stays open.
                 Ui.Get<ComboBox>(add, "cbType").SelectedValue = 1L;
                 Ui.Get<DosimeterNo>(add, "dnNoMin").Text = "1000001";
@@ -335,6 +340,10 @@ namespace DosiBase.Tests
         [Fact]
         public void DosimeterTypes_AddEditAndRemove_WithTheElementCombos()
         {
+            // A culture whose group separator is the dot reads "1.00" as 100: the default
+            // coefficients are written in the culture that reads them back.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             using (var form = new DosimeterTypes())
             {
                 form.Show();
@@ -351,11 +360,12 @@ namespace DosiBase.Tests
                     Ui.Get<TextBox>(f, "tbCoef2").Text = (1.25m).ToString();
                     Ui.Press(f, "OK");
                 });
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                 Assert.Equal(new[] { "None", "Hp(10)", "Hp(0.07)", "None" }.Concat(Program.AvailableElementTypes.Select(e => e.Name)), elements);
                 var added = TypeRow("I5-RING");
                 Assert.Equal(new[] { 2, 1, 3, 4 }, new[] { added.Element1, added.Element2, added.Element3, added.Element4 });
                 Assert.Equal(12, added.MaxTimes);
-                Assert.Equal(1.25m, added.Coef2);
+                Assert.Equal((1m, 1.25m), (added.Coef1, added.Coef2));
                 var list = Ui.Get<ListView>(form, "lvDosimeterTypes");
                 Assert.Equal(added.Tid.ToString(), list.SelectedItems[0].Text);
 

@@ -90,6 +90,18 @@ namespace DosiBase.Tests
             Program.MakeActiveItem(list.Items.Cast<ListViewItem>().First(i => i.Text == text));
         }
 
+        /// <summary>The dose alarm threshold of a measurand on the EPD (read back through the reader's SDK), 0 if none.</summary>
+        static float Alarm(MeasurementId id)
+        {
+            AlarmThresholds read = null;
+            var sdk = Program.EpdStack.Epd;
+            var done = new ManualResetEvent(false);
+            sdk.BeginReadAlarmThresholds(id, t => { sdk.EndReadAlarmThresholds(t, out read); done.Set(); });
+            sdk.Commit();
+            Assert.True(done.WaitOne(2000));
+            return read.Thresholds.Where(t => t.Id == AlarmThresholdId.Alarm).Select(t => t.Value).FirstOrDefault();
+        }
+
         static string[] Rows(ListView list) =>
             list.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
 
@@ -120,14 +132,8 @@ namespace DosiBase.Tests
             Assert.Matches("^20[0-9]{10} " + person.Name + "$", epd.WearerID + " " + epd.WearerName);
             Assert.Equal(EpdOperatingStatus.Issued | EpdOperatingStatus.Enabled, epd.GetStatus().OperatingStatus);
             Assert.Equal(0m, epd.GetDoses().Dose3);
-            // The threshold's Shallow group went to Beta (read back through the reader's SDK).
-            AlarmThresholds beta = null;
-            var sdk = Program.EpdStack.Epd;
-            var read = new ManualResetEvent(false);
-            sdk.BeginReadAlarmThresholds(MeasurementId.Beta, t => { sdk.EndReadAlarmThresholds(t, out beta); read.Set(); });
-            sdk.Commit();
-            Assert.True(read.WaitOne(2000));
-            Assert.Equal(2000f, beta.Thresholds.Single(t => t.Id == AlarmThresholdId.Alarm).Value);
+            // The threshold's Shallow group went to Beta.
+            Assert.Equal(2000f, Alarm(MeasurementId.Beta));
 
             using (var again = new EPDsIssueAdd(person))
                 Assert.Equal(new[] { "EPD already issued!" + Environment.NewLine + Environment.NewLine + person.Name }, Issue(again));
@@ -233,9 +239,11 @@ namespace DosiBase.Tests
                     Assert.Equal((code == nfc ? "Interventional" : "-", person.Name, person.Name, "Interventional"), (preselected, name, issueTo, threshold));
                 }
 
+            Program.LastSelectedThreshold = 99; // thresholds removed since the last choice: "-" is selected
             using (var prompt = new PromptRegNo("no such code"))
             {
                 prompt.Show();
+                Assert.Equal("-", Ui.Get<ListView>(prompt, "lvDeviceAlarmThreshold").SelectedItems[0].Text);
                 var messages = Ui.Run(() => Ui.Press(prompt, "OK"));
                 Assert.Equal(("...", "Person not found!", DialogResult.None), (Ui.Get<Label>(prompt, "lPersonName").Text, messages.Single(), prompt.DialogResult));
             }
@@ -301,7 +309,7 @@ namespace DosiBase.Tests
         }
 
         [Fact]
-        public void EpdCalls_GiveBackWhatTheEpdHolds_DosesMappedAlphaBetaGammaNeutronToDose1To4_AndTimeOutsLeaveDefaults()
+        public void EpdCalls_GiveBackWhatTheEpdHolds_DosesMappedAlphaBetaGammaNeutronToDose1To4_TimeOutsLeaveDefaults_AndDeIssueRefuses()
         {
             uint no = ++serial;
             Attach(no, "FactoryCal=2024-01-10;Alpha=0.5;Beta=2;Gamma=1.5;Neutron10n=0.25;PeakGamma=3;PeakGammaTime=2025-03-01T10:00:00Z");
@@ -330,6 +338,41 @@ namespace DosiBase.Tests
             doses = epd.GetDoses();
             Assert.Equal((0m, 0m, new DateTime(1753, 1, 1)), (doses.Dose3, doses.Dose3Peak, doses.Dose3PeakTimeUTC));
             Assert.Null(epd.GetStatus());
+            // DeIssue gives no zero doses for an EPD it could not read.
+            Assert.Throws<EpdReaderException>(() => epd.DeIssue());
+        }
+
+        [Fact]
+        public void Issue_WritesTheThresholdSetsOfTheDeviceClass_AndAnEmptyValueAsZero()
+        {
+            // An EPD2 neutron (type code 3) takes the Alpha, Gamma and Neutron sets.
+            Attach(++serial, "Type=3");
+            var epd = new EPD(Program.comNoString);
+            epd.InitDevice();
+            Assert.NotNull(epd.Issue("W1", "Neutron wearer", EPDDeviceThreshold.ReadEpdDeviceThreshold("Interventional")));
+            Assert.Equal((400f, 400f, 400f, 0f), (Alarm(MeasurementId.Alpha), Alarm(MeasurementId.Gamma), Alarm(MeasurementId.Neutron10n), Alarm(MeasurementId.Beta)));
+
+            // A record with the plain values alone: a Gamma EPD is issued with them.
+            Attach(++serial, "Type=20");
+            epd = new EPD(Program.comNoString);
+            epd.InitDevice();
+            epd.Issue("W2", "Gamma wearer", new tEPDsDeviceThresholds { DoseWarningThreshold = 150, DoseAlarmThreshold = 300, DoseRateWarningThreshold = 450, DoseRateAlarmThreshold = 900 });
+            Assert.Equal((EpdOperatingStatus.Issued | EpdOperatingStatus.Enabled, 300f), (epd.GetStatus().OperatingStatus, Alarm(MeasurementId.Alpha)));
+        }
+
+        [Fact]
+        public void AReaderFoundOnASecondStack_ReleasesTheFirstStacksReaderThroughThatStack()
+        {
+            Attach(++serial);
+            var first = new EdpStack("COM8");
+            Assert.NotNull(first.Discover());
+            Attach(++serial);
+            var second = new EdpStack("COM9");
+            Assert.NotNull(second.Discover());
+            // The first stack's next Discover searches again instead of returning the released reader.
+            Assert.Equal((false, true), (first.EpdConnected, second.EpdConnected));
+            first.CloseEPD();
+            second.CloseEPD();
         }
     }
 }

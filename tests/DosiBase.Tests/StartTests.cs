@@ -109,6 +109,28 @@ namespace DosiBase.Tests
         }
 
         [Fact]
+        public void Preferences_KioskMode_KeepsThePasswordOutOfTheFile_AndTheNextStartSignsInWithIt()
+        {
+            try
+            {
+                using (var form = new Preferences())
+                {
+                    Assert.True(Ui.Get<CheckBox>(form, "cbAutoLoadSS").Checked);
+                    Ui.Run(() => Ui.Click(form, "bOK_Click"));
+                }
+                var ini = File.ReadAllLines(Program.IniFile);
+                Assert.Contains("DBUser = admin", ini);
+                Assert.DoesNotContain("admin", ini.Single(l => l.StartsWith("DBPass")).Substring(6));
+                Assert.True(Program.Start(new[] { Program.IniFile }));
+                Assert.Equal("admin", Program.ProgramUser.LoginName);
+            }
+            finally
+            {
+                Program.Start(new[] { TestDb.WriteIni("admin", "admin") });
+            }
+        }
+
+        [Fact]
         public void Preferences_RestartNote_OnlyForLanguageUnitPortOrNetDose()
         {
             try

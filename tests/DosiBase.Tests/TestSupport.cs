@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,7 +35,7 @@ namespace DosiBase.Tests
                 "Unit = uSv",
                 "KioskMode = true",
                 "DBUser = " + user,
-                "DBPass = " + password,
+                "DBPass = " + Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser)),
             };
             lines.AddRange(more);
             File.WriteAllLines(path, lines);

@@ -158,6 +158,7 @@ namespace DosiBase.Classes
 
     public class tDosimetersDataEdit
     {
+        [Column] public long Tid { get; set; }
         [Column] public int No { get; set; }
         [Column] public string Type { get; set; }
         [Column] public long Hp10 { get; set; }

@@ -549,7 +549,7 @@ namespace DosiBase.Classes
         /// Collects doses and peak rates before the device is deissued and switched off. Profile is
         /// taken from the last GetProfile call on this object, because DeIssue does not read the
         /// profile itself. Call GetProfile first to include it; otherwise Profile is an empty
-        /// array.
+        /// array. A read the reader refuses throws EpdReaderException before either step.
         /// </summary>
         public EPDValues DeIssue()
         {
@@ -567,6 +567,11 @@ namespace DosiBase.Classes
             _epd.Commit();
             _stopHandleReadDoses.WaitOne(2000);
             _stopHandleReadPeakRates.WaitOne(2000);
+            // A read the reader refused leaves the EPD issued and on, and its doses unread.
+            if (_skipJob)
+                throw new EpdReaderException(
+                    Program.Translate("EPD not found!") + System.Environment.NewLine +
+                    Program.Translate("Please verify that dosimeter is attached to the reader device."));
 
             eMD.Profile = _doseProfileRecordBase;
             eMD.Dose1 = 0;
@@ -639,7 +644,7 @@ namespace DosiBase.Classes
 
             // Each step runs only when its bit is set, so a device that is already deissued or
             // already off is not sent that command.
-            if ((_epdStatus.OperatingStatus & EpdOperatingStatus.Issued) !=
+            if (_epdStatus != null && (_epdStatus.OperatingStatus & EpdOperatingStatus.Issued) !=
                     EpdOperatingStatus.None) 
             {
                 _stopHandleDeissueEPD = new AutoResetEvent(false);
@@ -647,7 +652,7 @@ namespace DosiBase.Classes
                 _epd.Commit();
                 _stopHandleDeissueEPD.WaitOne(1500);
             }
-            if ((_epdStatus.OperatingStatus & EpdOperatingStatus.Enabled) !=
+            if (_epdStatus != null && (_epdStatus.OperatingStatus & EpdOperatingStatus.Enabled) !=
             EpdOperatingStatus.None) 
             {
                 _stopHandleWriteEpdOnOffState = new AutoResetEvent(false);
@@ -706,9 +711,8 @@ namespace DosiBase.Classes
                 _epd.Commit();
                 _stopHandleWriteWearerIdName.WaitOne(2000);
 
-                // All four groups are built before the type is checked. Every Shallow, HP10G and
-                // HP10N value is read through .Value here, so each must hold a value even when its
-                // group is not written for this device type.
+                // All four groups are built before the type is checked. A Shallow, HP10G or HP10N
+                // value the record leaves empty is taken as 0.
                 if (DeviceThreshold != null)
                 {
                     // The unsuffixed thresholds go to Alpha, Shallow to Beta, HP10G to Gamma and
@@ -721,29 +725,29 @@ namespace DosiBase.Classes
                     thresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThreshold));
 
                     AlarmThresholds thresholds1 = new AlarmThresholds(MeasurementId.Beta);
-                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdShallow.Value));
-                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdShallow.Value));
-                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdShallow.Value));
-                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdShallow.Value));
+                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdShallow.GetValueOrDefault()));
+                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdShallow.GetValueOrDefault()));
+                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdShallow.GetValueOrDefault()));
+                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdShallow.GetValueOrDefault()));
 
                     AlarmThresholds thresholds2 = new AlarmThresholds(MeasurementId.Gamma);
-                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdHP10G.Value));
-                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdHP10G.Value));
-                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdHP10G.Value));
-                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdHP10G.Value));
+                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdHP10G.GetValueOrDefault()));
+                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdHP10G.GetValueOrDefault()));
+                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdHP10G.GetValueOrDefault()));
+                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdHP10G.GetValueOrDefault()));
 
                     AlarmThresholds thresholds3 = new AlarmThresholds(MeasurementId.Neutron10n);
-                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdHP10N.Value));
-                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdHP10N.Value));
-                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdHP10N.Value));
-                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdHP10N.Value));
+                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdHP10N.GetValueOrDefault()));
+                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdHP10N.GetValueOrDefault()));
+                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdHP10N.GetValueOrDefault()));
+                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdHP10N.GetValueOrDefault()));
 
 
 
-                    // Chooses the write set by display name. This literal must match the text
-                    // GetEPDTypeName returns for code 7, and InitDevice must have read the type
-                    // first. Otherwise _EPDTypeName is null and the else branch runs.
-                    if(_EPDTypeName == "EPD3 Neutron")
+                    // Chooses the write set by device class: EPD_N, which GetEPDType gives both
+                    // neutron models. InitDevice must have read the type first. Otherwise
+                    // _EPDType is Unknown and the else branch runs.
+                    if(_EPDType == DosiBase.Classes.EPDType.EPD_N)
                     {
                         // Neutron devices get the Alpha, Gamma and Neutron10n sets, while every
                         // other type gets Beta then Alpha. All writes share one event field, so
@@ -1027,7 +1031,7 @@ namespace DosiBase.Classes
         /// Maps both the DosiBase enum values and the raw codes 4, 20 and 7 onto three classes;
         /// GetEPDTypeName names the raw codes as EPD3 models. The enum values must differ from
         /// these literals, since duplicate case labels do not compile. Keep this switch,
-        /// GetEPDTypeName and the name check in Issue in step.
+        /// GetEPDTypeName and the type check in Issue in step.
         /// </summary>
         private EPDType GetEPDType(EpdType epdType)
         {

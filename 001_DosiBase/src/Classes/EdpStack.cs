@@ -25,6 +25,10 @@ namespace DosiBase.Classes
         /// singleton list for holding multiple epd-instances.
         /// </summary>
         static ConcurrentDictionary<uint, IEpdInterface> EdpDevices = new ConcurrentDictionary<uint, IEpdInterface>();
+        /// <summary>
+        /// The stack that created each cached instance, which alone may release it.
+        /// </summary>
+        static ConcurrentDictionary<uint, EdpStack> EdpOwners = new ConcurrentDictionary<uint, EdpStack>();
 
 		public EdpStack(string comPort)
         {
@@ -91,7 +95,8 @@ namespace DosiBase.Classes
 
 		/// <summary>
 		/// Reuses the cached instance for this Id or creates one. It then releases one entry under
-		/// a different Id, so a newly seen reader replaces the earlier one.
+		/// a different Id through the stack that created it, so a newly seen reader replaces the
+		/// earlier one.
 		/// </summary>
 		private IEpdInterface RetrieveEpdOrAdd(DiscoveryId discoveryId)
 		{
@@ -109,7 +114,10 @@ namespace DosiBase.Classes
 				IEpdInterface epdTemp = _epdStack.CreateEpd(discoveryId);
 				// The process of epd-instance initialize
 				if (epdTemp != null && EdpDevices.TryAdd(discoveryId.Id, epdTemp))
+				{
 					result = epdTemp;
+					EdpOwners[discoveryId.Id] = this;
+				}
 			}
 
             //handle key validation to make sure only one reader at a time but no mater what serial port it's connected to
@@ -117,7 +125,8 @@ namespace DosiBase.Classes
             {
                 uint oldDiscoveryId = EdpDevices.Keys.Where(o => !o.Equals(discoveryId.Id)).FirstOrDefault();
 
-                DeleteEpdFromList(oldDiscoveryId);
+                EdpStack owner;
+                (EdpOwners.TryGetValue(oldDiscoveryId, out owner) ? owner : this).DeleteEpdFromList(oldDiscoveryId);
             }
 
 	        return result;

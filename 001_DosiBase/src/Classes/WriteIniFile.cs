@@ -31,11 +31,11 @@ namespace DosiBase.Classes
 			// not yet written are dropped.
 			Settings = File.ReadAllLines(Program.IniFile).ToList();
 
-			// Matching is by prefix and only the first match is replaced, keeping line order.
-			// UpdateSetting("Port", "COM3") turns that line into "Port = COM3".
-			if (Settings.Where(s => s.StartsWith(settingKey)).Count() > 0)
+			// Matching is by the whole key before '=' and only the first match is replaced, keeping
+			// line order. UpdateSetting("Port", "COM3") turns that line into "Port = COM3".
+			if (Settings.Where(s => s.Split('=')[0].Trim() == settingKey).Count() > 0)
 			{
-				int idx = Settings.FindIndex(s => s.StartsWith(settingKey));
+				int idx = Settings.FindIndex(s => s.Split('=')[0].Trim() == settingKey);
 				Settings.RemoveAt(idx);
 				Settings.Insert(idx, settingKey + " = " + settingValue);
 			}

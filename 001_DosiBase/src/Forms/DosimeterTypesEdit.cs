@@ -83,10 +83,11 @@ namespace DosiBase.Forms
                 cbElement3.SelectedValue = ElementType.Hp07;
                 cbElement4.SelectedValue = ElementType.None;
 
-                tbCoef1.Text = "1.00";
-                tbCoef2.Text = "1.00";
-                tbCoef3.Text = "1.00";
-                tbCoef4.Text = "1.00";
+                // Written in the current culture, as Convert.ToDecimal in bOk_Click reads them.
+                tbCoef1.Text = 1.00m.ToString();
+                tbCoef2.Text = 1.00m.ToString();
+                tbCoef3.Text = 1.00m.ToString();
+                tbCoef4.Text = 1.00m.ToString();
 
                 // This writes to the caller's object, so the dose type boxes below start empty and
                 // the picker opens with id 0.
@@ -119,6 +120,7 @@ namespace DosiBase.Forms
 
             tbDTCode.Text = DosimeterType.DTCode;
             tbDTName.Text = DosimeterType.DTName;
+            DoseType = DosimeterType.DTid;
         }
 
         private void bOk_Click(object sender, EventArgs e)

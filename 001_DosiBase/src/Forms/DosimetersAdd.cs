@@ -41,9 +41,12 @@ namespace DosiBase.Forms
 
         private void bOK_Click(object sender, EventArgs e)
         {
-            // Seven mask digits give at most 9999999, which fits in an int.
-            int nMin = Convert.ToInt32(dnNoMin.Text);
-            int nMax = Convert.ToInt32(dnNoMax.Text);
+            // Seven mask digits give at most 9999999, which fits in an int. An empty box asks again.
+            int nMin, nMax;
+            try { nMin = Convert.ToInt32(dnNoMin.Text); }
+            catch { this.dnNoMin.Focus(); MessageBox.Show(Program.Translate("Please, enter number!")); return; }
+            try { nMax = Convert.ToInt32(dnNoMax.Text); }
+            catch { this.dnNoMax.Focus(); MessageBox.Show(Program.Translate("Please, enter number!")); return; }
             // Equal bounds are allowed and register a single number, e.g. From 0000100 To 0000100.
             if (nMin > nMax)
             {

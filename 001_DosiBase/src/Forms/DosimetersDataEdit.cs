@@ -69,6 +69,7 @@ namespace DosiBase.Forms {
                     ClientDoseReviewProcess.UpdateClientDosimetersData(item);
                 } catch(Exception ex) {
                     MessageBox.Show(ex.Message);
+                    return;
                 }
                 DialogResult = DialogResult.OK;
                 Close();

@@ -55,6 +55,7 @@ namespace DosiBase.Forms
         {
             var item  = ClientDoseReviewProcess.ReadClientDose(DDid);
             tbType.Text = item.Type;
+            Tid = item.Tid;
             tbUnit.Text = Program.BaseUnit;
             tbHp10.Text = item.Hp10.ToString();
             tbHp10G.Text = item.Hp10G.ToString();
@@ -78,6 +79,7 @@ namespace DosiBase.Forms
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message);
+                    return;
                 }
                 
                 DialogResult = DialogResult.OK;
@@ -123,7 +125,7 @@ namespace DosiBase.Forms
             item.Hp07 = FormValidation.ValidatePositiveInt(tbHp07, validationData, true) ?? 0;
             item.Hp10N = FormValidation.ValidatePositiveInt(tbHp10N, validationData, true) ?? 0;
 
-            // Tid is set only by the type picker, so a type must be chosen there.
+            // Tid is set by the type picker or from the reading opened, so a type must be shown.
             if (Tid <= 0)
             {
                 validationData.Add(new FormValidationData { FormControl = tbType, IsMandatory = true, Message = "Field is mandatory!" });

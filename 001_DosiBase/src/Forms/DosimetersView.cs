@@ -281,6 +281,7 @@ namespace DosiBase.Forms
                         cbEnabled.Checked = false;
                     else
                         cbEnabled.Checked = true;
+                    Dosimeter.Enabled = cbEnabled.Checked ? "T" : "F";
                 }
             }
             else // Return to last state

@@ -105,11 +105,11 @@ namespace DosiBase.Forms
 
         private void bVerify_Click(object sender, EventArgs e)
         {
-            // F checks without saving. Confirm opens only after that, and both buttons close after
-            // the T pass, so the import is saved once.
-            ManageCalibrations("F");
-            bVerify.Enabled = false;
-            bConfirm.Enabled = true;            
+            // F checks without saving. Confirm opens only after a check that ran (a failed one
+            // leaves Verify open), and both buttons close after the T pass, so the import is saved once.
+            bool verified = ManageCalibrations("F");
+            bVerify.Enabled = !verified;
+            bConfirm.Enabled = verified;
         }
 
         private void bConfirm_Click(object sender, EventArgs e)
@@ -119,7 +119,7 @@ namespace DosiBase.Forms
             bConfirm.Enabled = false; 
         }
 
-        private void ManageCalibrations(string Insert)
+        private bool ManageCalibrations(string Insert)
         {
             string serial = "";
             string year = "";
@@ -141,10 +141,11 @@ namespace DosiBase.Forms
                 second = second + ic.Calibrated.Second.ToString() + " ";
             }
 
+            bool done = true;
             try
             {
                 // The returned rows replace the list, so Confirm sends what Verify returned. On
-                // failure the list is unchanged, but the buttons still advance.
+                // failure the list is unchanged and false is returned, so Verify can be retried.
                 ImpCalibrations = Program.dc.ExecuteQuery<ImpCalibration>("EXEC pImportCalibrations {0},{1},{2},{3},{4},{5},{6},{7},{8}",
                     serial, year, month, day, hour, minute, second, Program.ProgramUser.Uid, Insert).ToList();
                 Program.dc.Connection.Close();
@@ -153,9 +154,11 @@ namespace DosiBase.Forms
             {
                 Program.LogError(ex.Message);
                 MessageBox.Show(Program.Translate("Error") + "!" + Environment.NewLine + ex.Message);
+                done = false;
             }
 
             FillItems();
+            return done;
         }
     }
 }

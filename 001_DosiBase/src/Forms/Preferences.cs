@@ -6,6 +6,8 @@ using System.Drawing;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -89,10 +91,10 @@ namespace DosiBase.Forms
             // read COM-ports from registry
             string[] portList = SerialPort.GetPortNames();
             foreach (var port in portList) cComNo.Items.Add(port);
-            // FindString matches by prefix. The stored port is added when it is missing, so it can
-            // still be selected on a machine that doesn't report it now.
-            if (cComNo.FindString(Program.comNoString) == -1) cComNo.Items.Add(Program.comNoString);
-            cComNo.SelectedIndex = cComNo.FindString(Program.comNoString);
+            // The stored port is added when it is missing, so it can still be selected on a machine
+            // that doesn't report it now.
+            if (cComNo.FindStringExact(Program.comNoString) == -1) cComNo.Items.Add(Program.comNoString);
+            cComNo.SelectedIndex = cComNo.FindStringExact(Program.comNoString);
         }
         /// <summary>
         /// Fills the theme list with ten fixed entries and selects the one whose Id matches the
@@ -291,13 +293,13 @@ namespace DosiBase.Forms
                     UpdateSetting(settings, "ColorTheme", themeEnum);
                 }
 
-                // Kiosk mode writes the current login name and password into the settings file.
-                // Turning it off blanks both keys.
+                // Kiosk mode writes the current login name and password into the settings file,
+                // the password protected for this Windows user (DPAPI). Turning it off blanks both keys.
                 if (cbAutoLoadSS.Checked)
                 {
                     UpdateSetting(settings, "KioskMode", "true");
                     UpdateSetting(settings, "DBUser", Program.UserName);
-                    UpdateSetting(settings, "DBPass", Program.Password);
+                    UpdateSetting(settings, "DBPass", Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(Program.Password), null, DataProtectionScope.CurrentUser)));
                 }
                 else
                 {
@@ -332,12 +334,12 @@ namespace DosiBase.Forms
         }
         private void UpdateSetting(List<string> Settings, string Setting, string SettingValue)
         {
-            // Keys are matched by prefix: the first line that begins with the key text is replaced
+            // Keys are matched by the whole text before '=': the first line with that key is replaced
             // with "Key = value", keeping its position in the file. If no line matches, the entry
             // is appended at the end.
-            if (Settings.Where(s => s.StartsWith(Setting)).Count() > 0)
+            if (Settings.Where(s => s.Split('=')[0].Trim() == Setting).Count() > 0)
             {
-                int destIndex = Settings.FindIndex(s => s.StartsWith(Setting));
+                int destIndex = Settings.FindIndex(s => s.Split('=')[0].Trim() == Setting);
                 Settings.RemoveAt(destIndex);
                 Settings.Insert(destIndex, Setting + " = " + SettingValue);
             }

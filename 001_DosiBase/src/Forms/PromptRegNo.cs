@@ -88,9 +88,9 @@ namespace DosiBase.Forms
             }
             lvDeviceAlarmThreshold.EndUpdate();
 
-            // LastSelectedThreshold must be a valid index into the rebuilt list; index 0 is the
-            // "-" entry, so N thresholds give indices 0..N.
-            lvDeviceAlarmThreshold.Items[Program.LastSelectedThreshold].Selected = true;
+            // Index 0 is the "-" entry, so N thresholds give indices 0..N. A LastSelectedThreshold
+            // past the rebuilt list (thresholds removed since) selects "-".
+            lvDeviceAlarmThreshold.Items[Program.LastSelectedThreshold < lvDeviceAlarmThreshold.Items.Count ? Program.LastSelectedThreshold : 0].Selected = true;
         }
 
         private void PromptRegNo_Load(object sender, EventArgs e)
@@ -101,9 +101,8 @@ namespace DosiBase.Forms
 
         private void tbRegNo_TextChanged(object sender, EventArgs e)
         {
-            // Compares the untrimmed text, while OK trims it, so trailing spaces can blank the
-            // name yet still confirm.
-            var who = clients.Find(x => x.RegNo == tbRegNo.Text);
+            // Compares the trimmed text, as OK does.
+            var who = clients.Find(x => x.RegNo == tbRegNo.Text.Trim());
             if (who != null)
                 lPersonName.Text = who.Name.ToString();
             else
