@@ -55,6 +55,15 @@ namespace DosiBase.Tests
             return rows;
         }
 
+        /// <summary>The test person's only reading (doses 1, 2, 3, 4) of dosimeter type typeId; its DDid.</summary>
+        long NewReading(long typeId)
+        {
+            Program.dc.ExecuteCommand("INSERT INTO tDosimetersData (Cid, Tid, DataGot, Hp10, Hp10G, Hp07, Hp10N, Kas) VALUES ({0}, {1}, '2024-05-01', 1, 2, 3, 4, 1)", cid, typeId);
+            long ddid = Program.dc.ExecuteQuery<long>("SELECT DDid FROM tDosimetersData WHERE Cid = {0}", cid).Single();
+            Program.dc.Connection.Close();
+            return ddid;
+        }
+
         /// <summary>Opens Person > text in the main window for the test's person; onDialog drives the dialogs.</summary>
         void FromMainWindow(string text, Action<Form> onDialog)
         {
@@ -184,9 +193,7 @@ namespace DosiBase.Tests
         [Fact]
         public void EditDoseReading_WithAWrongDose_MarksItAndKeepsTheStoredDoses()
         {
-            Program.dc.ExecuteCommand("INSERT INTO tDosimetersData (Cid, Tid, DataGot, Hp10, Hp10G, Hp07, Hp10N, Kas) VALUES ({0}, 1, '2024-05-01', 1, 2, 3, 4, 1)", cid);
-            var ddid = Program.dc.ExecuteQuery<long>("SELECT DDid FROM tDosimetersData WHERE Cid = {0}", cid).Single();
-            Program.dc.Connection.Close();
+            long ddid = NewReading(1);
             using (var form = new DosimetersDataEdit { DDid = ddid, Cid = cid })
             {
                 form.Show();
@@ -204,9 +211,7 @@ namespace DosiBase.Tests
         [Fact]
         public void AddDoseReading_OpenedOnAReading_TakesItsType()
         {
-            Program.dc.ExecuteCommand("INSERT INTO tDosimetersData (Cid, Tid, DataGot, Hp10, Hp10G, Hp07, Hp10N, Kas) VALUES ({0}, {1}, '2024-05-01', 1, 2, 3, 4, 1)", cid, tid);
-            var ddid = Program.dc.ExecuteQuery<long>("SELECT DDid FROM tDosimetersData WHERE Cid = {0}", cid).Single();
-            Program.dc.Connection.Close();
+            long ddid = NewReading(tid);
             using (var form = new DosimetersDataInsert { DDid = ddid, Cid = cid })
             {
                 form.Show();
@@ -232,9 +237,7 @@ namespace DosiBase.Tests
             }
             Assert.Empty(Readings());
 
-            Program.dc.ExecuteCommand("INSERT INTO tDosimetersData (Cid, Tid, DataGot, Hp10, Hp10G, Hp07, Hp10N, Kas) VALUES ({0}, 1, '2024-05-01', 1, 2, 3, 4, 1)", cid);
-            var ddid = Program.dc.ExecuteQuery<long>("SELECT DDid FROM tDosimetersData WHERE Cid = {0}", cid).Single();
-            Program.dc.Connection.Close();
+            long ddid = NewReading(1);
             using (var form = new DosimetersDataEdit { DDid = ddid, Cid = cid })
             {
                 form.Show();
