@@ -74,7 +74,7 @@ namespace DosiBase
         internal static DosiBaseContext dc;
         internal static ProgramUserInfo ProgramUser;
         internal static DosiBaseSocketClient DosiBaseSocketClient;
-        internal static EdpStack EpdStack;
+        internal static EpdStack EpdStack;
         internal static FieldLengths LengthClients = new FieldLengths();
         internal static int LastSelectedThreshold = 0;
 

@@ -364,10 +364,10 @@ namespace DosiBase.Tests
         public void AReaderFoundOnASecondStack_ReleasesTheFirstStacksReaderThroughThatStack()
         {
             Attach(++serial);
-            var first = new EdpStack("COM8");
+            var first = new EpdStack("COM8");
             Assert.NotNull(first.Discover());
             Attach(++serial);
-            var second = new EdpStack("COM9");
+            var second = new EpdStack("COM9");
             Assert.NotNull(second.Discover());
             // The first stack's next Discover searches again instead of returning the released reader.
             Assert.Equal((false, true), (first.EpdConnected, second.EpdConnected));

@@ -10,9 +10,9 @@ namespace DosiBase.Classes
     /// <summary>
     /// Wraps one EPD stack opened on a serial port. Discover blocks for up to 1500 ms until the
     /// discovered event has picked and connected a reader. Device instances are cached in the
-    /// static EdpDevices, which all EdpStack objects share.
+    /// static EpdDevices, which all EpdStack objects share.
     /// </summary>
-    class EdpStack
+    class EpdStack
 	{
 		private AutoResetEvent _stopHandleEpdDiscovered;
 		private IEpdStack _epdStack;
@@ -24,13 +24,13 @@ namespace DosiBase.Classes
         /// <summary>
         /// singleton list for holding multiple epd-instances.
         /// </summary>
-        static ConcurrentDictionary<uint, IEpdInterface> EdpDevices = new ConcurrentDictionary<uint, IEpdInterface>();
+        static ConcurrentDictionary<uint, IEpdInterface> EpdDevices = new ConcurrentDictionary<uint, IEpdInterface>();
         /// <summary>
         /// The stack that created each cached instance, which alone may release it.
         /// </summary>
-        static ConcurrentDictionary<uint, EdpStack> EdpOwners = new ConcurrentDictionary<uint, EdpStack>();
+        static ConcurrentDictionary<uint, EpdStack> EpdOwners = new ConcurrentDictionary<uint, EpdStack>();
 
-		public EdpStack(string comPort)
+		public EpdStack(string comPort)
         {
 			_epdStack = StackFactory.CreateInterface();
 			_epdStack.EpdsDiscovered += new EventHandler<DiscoveryEventArgs>(EpdDiscoveredEvent);
@@ -103,7 +103,7 @@ namespace DosiBase.Classes
 			IEpdInterface result = null;
 
 			IEpdInterface epdT;
-			if (EdpDevices.TryGetValue(discoveryId.Id, out epdT))
+			if (EpdDevices.TryGetValue(discoveryId.Id, out epdT))
 			{
 				result = epdT;
 			}
@@ -113,20 +113,20 @@ namespace DosiBase.Classes
 				// happens.
 				IEpdInterface epdTemp = _epdStack.CreateEpd(discoveryId);
 				// The process of epd-instance initialize
-				if (epdTemp != null && EdpDevices.TryAdd(discoveryId.Id, epdTemp))
+				if (epdTemp != null && EpdDevices.TryAdd(discoveryId.Id, epdTemp))
 				{
 					result = epdTemp;
-					EdpOwners[discoveryId.Id] = this;
+					EpdOwners[discoveryId.Id] = this;
 				}
 			}
 
             //handle key validation to make sure only one reader at a time but no mater what serial port it's connected to
-            if (EdpDevices.Any(o => !o.Key.Equals(discoveryId.Id)))
+            if (EpdDevices.Any(o => !o.Key.Equals(discoveryId.Id)))
             {
-                uint oldDiscoveryId = EdpDevices.Keys.Where(o => !o.Equals(discoveryId.Id)).FirstOrDefault();
+                uint oldDiscoveryId = EpdDevices.Keys.Where(o => !o.Equals(discoveryId.Id)).FirstOrDefault();
 
-                EdpStack owner;
-                (EdpOwners.TryGetValue(oldDiscoveryId, out owner) ? owner : this).DeleteEpdFromList(oldDiscoveryId);
+                EpdStack owner;
+                (EpdOwners.TryGetValue(oldDiscoveryId, out owner) ? owner : this).DeleteEpdFromList(oldDiscoveryId);
             }
 
 	        return result;
@@ -139,7 +139,7 @@ namespace DosiBase.Classes
         private void DeleteEpdFromList(uint discoveryId)
         {
             IEpdInterface retVal_epd;
-            if (EdpDevices.TryRemove(discoveryId, out retVal_epd))
+            if (EpdDevices.TryRemove(discoveryId, out retVal_epd))
             {
                 EpdConnected = false;
                 _epdStack.ReleaseEpd(retVal_epd);
@@ -149,7 +149,7 @@ namespace DosiBase.Classes
         public bool ExistInEpdList(uint discoveryId)
         {
             IEpdInterface retVal_epd;
-            return EdpDevices.TryGetValue(discoveryId, out retVal_epd);
+            return EpdDevices.TryGetValue(discoveryId, out retVal_epd);
         }
 
         public void CloseEPD()
