@@ -38,7 +38,7 @@ namespace DosiBase.Classes
         private AutoResetEvent _stopHandleReadAlarmThresholds;
         private AutoResetEvent _stopHandleReadFactoryCalDate;
         private AutoResetEvent _stopHandleReadCalDueDate;
-        private AutoResetEvent _stopHandlReadDoseProfileConfiguration;
+        private AutoResetEvent _stopHandleReadDoseProfileConfiguration;
         private AutoResetEvent _stopWriteDoseProfileConfigInterval;
         private AutoResetEvent _stopWriteDoseProfileConfigIncremental;
         private AutoResetEvent _stopWriteDoseProfileConfigProfileMeasurands;
@@ -82,7 +82,7 @@ namespace DosiBase.Classes
             {
                 try
                 {
-                    Program.EpdStack = new EdpStack(com);
+                    Program.EpdStack = new EpdStack(com);
                 }
                 catch (Exception ex)
                 {
@@ -166,7 +166,7 @@ namespace DosiBase.Classes
             _epd.BeginReadWearerId(WearerIdType.Name, ReadWearerIdNameComplete);
             _epd.Commit();
 
-            _epd.BeginReadEpdIdentities(ReadReadEpdIdentitiesComplete);
+            _epd.BeginReadEpdIdentities(ReadEpdIdentitiesComplete);
             _epd.Commit();
 
 
@@ -242,10 +242,10 @@ namespace DosiBase.Classes
             // The cast throws InvalidCastException when the device interface is not an
             // IEpdMk3Interface. TimeSync and WriteDoseProfileConfig make the same cast.
             _epd3 = (IEpdMk3Interface)_epd;
-            _stopHandlReadDoseProfileConfiguration = new AutoResetEvent(false);
+            _stopHandleReadDoseProfileConfiguration = new AutoResetEvent(false);
             _epd3.BeginReadDoseProfileConfiguration(ReadDoseProfileConfigurationComplete);
             _epd3.Commit();
-            _stopHandlReadDoseProfileConfiguration.WaitOne(2000);
+            _stopHandleReadDoseProfileConfiguration.WaitOne(2000);
             return _ProfileConfiguration;
         }
         private void ReadDoseProfileConfigurationComplete(CompletionToken token)
@@ -254,7 +254,7 @@ namespace DosiBase.Classes
             try
             {
                 _epd3.EndReadDoseProfileConfiguration(token, out _ProfileConfiguration);
-                _stopHandlReadDoseProfileConfiguration.Set();
+                _stopHandleReadDoseProfileConfiguration.Set();
             }
             catch
             {
@@ -266,8 +266,7 @@ namespace DosiBase.Classes
             _epd3 = (IEpdMk3Interface)_epd;
             _stopHandleRealTimeClockWrite = new AutoResetEvent(false);
             // Writes the PC's local time, not UTC.
-            DateTime table_Time = DateTime.Now;
-            _epd3.BeginWriteRealTimeClock(table_Time, WriteRealTimeClockComplete);
+            _epd3.BeginWriteRealTimeClock(DateTime.Now, WriteRealTimeClockComplete);
             _epd3.Commit();
             _stopHandleRealTimeClockWrite.WaitOne(1000);
         }
@@ -293,20 +292,20 @@ namespace DosiBase.Classes
         {
             _epd3 = (IEpdMk3Interface)_epd;
             _stopWriteDoseProfileConfigInterval = new AutoResetEvent(false);
-            _epd3.BeginWriteDoseProfileInterval(Interval, WriteDoseProfileConfigkIntervalComplete);
+            _epd3.BeginWriteDoseProfileInterval(Interval, WriteDoseProfileConfigIntervalComplete);
             _epd3.Commit();
             _stopWriteDoseProfileConfigInterval.WaitOne(1000);
             _stopWriteDoseProfileConfigIncremental = new AutoResetEvent(false);
-            _epd3.BeginWriteDoseProfileDoseIncrement(doseIncrement, WriteDoseProfileConfigkIncrementalComplete);
+            _epd3.BeginWriteDoseProfileDoseIncrement(doseIncrement, WriteDoseProfileConfigIncrementalComplete);
             _epd3.Commit();
             _stopWriteDoseProfileConfigIncremental.WaitOne(1000);
             _stopWriteDoseProfileConfigProfileMeasurands = new AutoResetEvent(false);
-            _epd3.BeginWriteDoseProfileMeasurands(ids, WriteDoseProfileConfigkMeasurandsComplete);
+            _epd3.BeginWriteDoseProfileMeasurands(ids, WriteDoseProfileConfigMeasurandsComplete);
             _epd3.Commit();
             _stopWriteDoseProfileConfigProfileMeasurands.WaitOne(1000);
         }
 
-        private void WriteDoseProfileConfigkIntervalComplete(CompletionToken token)
+        private void WriteDoseProfileConfigIntervalComplete(CompletionToken token)
         {
             if (_skipJob) return;
             try
@@ -319,7 +318,7 @@ namespace DosiBase.Classes
                 _skipJob = true;
             }
         }
-        private void WriteDoseProfileConfigkIncrementalComplete(CompletionToken token)
+        private void WriteDoseProfileConfigIncrementalComplete(CompletionToken token)
         {
             if (_skipJob) return;
             try
@@ -332,7 +331,7 @@ namespace DosiBase.Classes
                 _skipJob = true;
             }
         }
-        private void WriteDoseProfileConfigkMeasurandsComplete(CompletionToken token)
+        private void WriteDoseProfileConfigMeasurandsComplete(CompletionToken token)
         {
             if (_skipJob) return;
             try
@@ -497,7 +496,6 @@ namespace DosiBase.Classes
 
         public DateTime FactoryCalDate()
         {
-            EPDValues eMD = new EPDValues();
             _stopHandleReadFactoryCalDate = new AutoResetEvent(false);
 
 
@@ -524,7 +522,6 @@ namespace DosiBase.Classes
         }
         public DateTime CalDueDate()
         {
-            EPDValues eMD = new EPDValues();
             _stopHandleReadCalDueDate = new AutoResetEvent(false);
             _epd.BeginReadCalDueDate(ReadCalDueDateComplete);
             _epd.Commit();
@@ -534,8 +531,6 @@ namespace DosiBase.Classes
         public DoseProfileRecordBase[] GetProfile()
         {
            _doseProfileRecordBase = new DoseProfileRecordBase[] { };
-            EPDValues eMD = new EPDValues();
-            MeasurementId[] ids = { };     
             _stopHandleReadDoseProfileDoseBase = new AutoResetEvent(false);       
             _epd.BeginReadDoseProfile(ReadDoseProfileComplete);   
             _epd.Commit();
@@ -553,7 +548,7 @@ namespace DosiBase.Classes
         /// </summary>
         public EPDValues DeIssue()
         {
-            EpdStatus epdStatus = GetStatus();
+            GetStatus();
             _doseValues = new DoseValue[] { };
             _peakDoseRates = new PeakDoseRate[] { };
             var eMD = new EPDValues();
@@ -718,29 +713,29 @@ namespace DosiBase.Classes
                     // The unsuffixed thresholds go to Alpha, Shallow to Beta, HP10G to Gamma and
                     // HP10N to Neutron10n. This matches the Dose1 to Dose4 order used when reading
                     // doses. The float cast keeps only about seven significant digits.
-                    AlarmThresholds thresholds = new AlarmThresholds(MeasurementId.Alpha);
-                    thresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThreshold));
-                    thresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThreshold));
-                    thresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThreshold));
-                    thresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThreshold));
+                    AlarmThresholds alphaThresholds = new AlarmThresholds(MeasurementId.Alpha);
+                    alphaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThreshold));
+                    alphaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThreshold));
+                    alphaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThreshold));
+                    alphaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThreshold));
 
-                    AlarmThresholds thresholds1 = new AlarmThresholds(MeasurementId.Beta);
-                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdShallow.GetValueOrDefault()));
-                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdShallow.GetValueOrDefault()));
-                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdShallow.GetValueOrDefault()));
-                    thresholds1.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdShallow.GetValueOrDefault()));
+                    AlarmThresholds betaThresholds = new AlarmThresholds(MeasurementId.Beta);
+                    betaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdShallow.GetValueOrDefault()));
+                    betaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdShallow.GetValueOrDefault()));
+                    betaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdShallow.GetValueOrDefault()));
+                    betaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdShallow.GetValueOrDefault()));
 
-                    AlarmThresholds thresholds2 = new AlarmThresholds(MeasurementId.Gamma);
-                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdHP10G.GetValueOrDefault()));
-                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdHP10G.GetValueOrDefault()));
-                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdHP10G.GetValueOrDefault()));
-                    thresholds2.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdHP10G.GetValueOrDefault()));
+                    AlarmThresholds gammaThresholds = new AlarmThresholds(MeasurementId.Gamma);
+                    gammaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdHP10G.GetValueOrDefault()));
+                    gammaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdHP10G.GetValueOrDefault()));
+                    gammaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdHP10G.GetValueOrDefault()));
+                    gammaThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdHP10G.GetValueOrDefault()));
 
-                    AlarmThresholds thresholds3 = new AlarmThresholds(MeasurementId.Neutron10n);
-                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdHP10N.GetValueOrDefault()));
-                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdHP10N.GetValueOrDefault()));
-                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdHP10N.GetValueOrDefault()));
-                    thresholds3.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdHP10N.GetValueOrDefault()));
+                    AlarmThresholds neutronThresholds = new AlarmThresholds(MeasurementId.Neutron10n);
+                    neutronThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Alarm, (float)DeviceThreshold.DoseAlarmThresholdHP10N.GetValueOrDefault()));
+                    neutronThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.Warning, (float)DeviceThreshold.DoseWarningThresholdHP10N.GetValueOrDefault()));
+                    neutronThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateAlarm, (float)DeviceThreshold.DoseRateAlarmThresholdHP10N.GetValueOrDefault()));
+                    neutronThresholds.Thresholds.Add(new Mk3AlarmThresholdData(AlarmThresholdId.DoseRateWarning, (float)DeviceThreshold.DoseRateWarningThresholdHP10N.GetValueOrDefault()));
 
 
 
@@ -753,29 +748,29 @@ namespace DosiBase.Classes
                         // other type gets Beta then Alpha. All writes share one event field, so
                         // each waits up to 1.5 s before the next one replaces it.
                         _stopHandleWriteAlarmThresholds = new AutoResetEvent(false);
-                        _epd.BeginWriteAlarmThresholds(thresholds, WriteAlarmThresholdsComplete);
+                        _epd.BeginWriteAlarmThresholds(alphaThresholds, WriteAlarmThresholdsComplete);
                         _epd.Commit();
                         _stopHandleWriteAlarmThresholds.WaitOne(1500);
 
                         _stopHandleWriteAlarmThresholds = new AutoResetEvent(false);
-                        _epd.BeginWriteAlarmThresholds(thresholds2, WriteAlarmThresholdsComplete);
+                        _epd.BeginWriteAlarmThresholds(gammaThresholds, WriteAlarmThresholdsComplete);
                         _epd.Commit();
                         _stopHandleWriteAlarmThresholds.WaitOne(1500);
 
                         _stopHandleWriteAlarmThresholds = new AutoResetEvent(false);
-                        _epd.BeginWriteAlarmThresholds(thresholds3, WriteAlarmThresholdsComplete);
+                        _epd.BeginWriteAlarmThresholds(neutronThresholds, WriteAlarmThresholdsComplete);
                         _epd.Commit();
                         _stopHandleWriteAlarmThresholds.WaitOne(1500);
                     }
                     else
                     {
                         _stopHandleWriteAlarmThresholds = new AutoResetEvent(false);
-                        _epd.BeginWriteAlarmThresholds(thresholds1, WriteAlarmThresholdsComplete);
+                        _epd.BeginWriteAlarmThresholds(betaThresholds, WriteAlarmThresholdsComplete);
                         _epd.Commit();
                         _stopHandleWriteAlarmThresholds.WaitOne(1500);
 
                         _stopHandleWriteAlarmThresholds = new AutoResetEvent(false);
-                        _epd.BeginWriteAlarmThresholds(thresholds, WriteAlarmThresholdsComplete);
+                        _epd.BeginWriteAlarmThresholds(alphaThresholds, WriteAlarmThresholdsComplete);
                         _epd.Commit();
                         _stopHandleWriteAlarmThresholds.WaitOne(1500);
                     }
@@ -1003,7 +998,7 @@ namespace DosiBase.Classes
                 _skipJob = true;
             }
         }
-        private void ReadReadEpdIdentitiesComplete(CompletionToken token)
+        private void ReadEpdIdentitiesComplete(CompletionToken token)
         {
             if (_skipJob) return;
             try
