@@ -6,19 +6,19 @@ namespace DosiBase.Classes
 {
     /// <summary>
     /// Each validator returns null on empty or invalid input. Only invalid or missing mandatory
-    /// input is added to erroControls, so callers test that list to tell optional-empty apart from
+    /// input is added to errorControls, so callers test that list to tell optional-empty apart from
     /// an error.
     /// </summary>
     public static class FormValidation
     {
-        public static decimal? ValidateDecimal(TextBox control, IList<FormValidationData> erroControls, bool isMandatory)
+        public static decimal? ValidateDecimal(TextBox control, IList<FormValidationData> errorControls, bool isMandatory)
         {
             if (!isMandatory && string.IsNullOrWhiteSpace(control.Text))
                 return null;
 
             if (isMandatory && string.IsNullOrWhiteSpace(control.Text))
             {
-                erroControls.Add(new FormValidationData { IsMandatory = isMandatory, FormControl = control, Message = "Field is mandatory" });
+                errorControls.Add(new FormValidationData { IsMandatory = isMandatory, FormControl = control, Message = "Field is mandatory" });
                 return null;
             }
             else
@@ -29,19 +29,19 @@ namespace DosiBase.Classes
                 if (decimal.TryParse(control.Text, NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out retVal_decimal))
                     return retVal_decimal;
 
-                erroControls.Add(new FormValidationData { IsMandatory = isMandatory, FormControl = control, Message = "Invalid decimal" });
+                errorControls.Add(new FormValidationData { IsMandatory = isMandatory, FormControl = control, Message = "Invalid decimal" });
                 return null;
             }
         }
 
-        public static int? ValidateInt(TextBox control, IList<FormValidationData> erroControls, bool isMandatory)
+        public static int? ValidateInt(TextBox control, IList<FormValidationData> errorControls, bool isMandatory)
         {
             if (!isMandatory && string.IsNullOrWhiteSpace(control.Text))
                 return null;
 
             if (isMandatory && string.IsNullOrWhiteSpace(control.Text))
             {
-                erroControls.Add(new FormValidationData { IsMandatory = isMandatory, FormControl = control, Message = "Field is mandatory" });
+                errorControls.Add(new FormValidationData { IsMandatory = isMandatory, FormControl = control, Message = "Field is mandatory" });
                 return null;
             }
             else
@@ -51,7 +51,7 @@ namespace DosiBase.Classes
                 if (int.TryParse(control.Text, NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out retVal_int))                    
                     return retVal_int;
 
-                erroControls.Add(new FormValidationData { IsMandatory = isMandatory, FormControl = control, Message = "Invalid integer" });
+                errorControls.Add(new FormValidationData { IsMandatory = isMandatory, FormControl = control, Message = "Invalid integer" });
                 return null;
             }
         }
@@ -60,13 +60,13 @@ namespace DosiBase.Classes
         /// Zero passes. An unparsable value already got its error in ValidateInt and is not
         /// reported twice.
         /// </summary>
-        public static int? ValidatePositiveInt(TextBox control, IList<FormValidationData> erroControls, bool isMandatory)
+        public static int? ValidatePositiveInt(TextBox control, IList<FormValidationData> errorControls, bool isMandatory)
         {
-            int? retVal_int = ValidateInt(control, erroControls, isMandatory);
+            int? retVal_int = ValidateInt(control, errorControls, isMandatory);
 
             if (retVal_int != null && retVal_int < 0)
             {
-                erroControls.Add(new FormValidationData { IsMandatory = isMandatory, FormControl = control, Message = "Value cannot be negative!" });
+                errorControls.Add(new FormValidationData { IsMandatory = isMandatory, FormControl = control, Message = "Value cannot be negative!" });
                 return null;
             }
 

@@ -25,13 +25,13 @@ namespace DosiBase.Classes
                         UpdateProfession(data);
                         break;
                     case "Operation":
-                        UpdatetOperation(data);
+                        UpdateOperation(data);
                         break;
                     case "Risk category":
-                        UpdatetRiskCategory(data);
+                        UpdateRiskCategory(data);
                         break;
                     case "Country":
-                        UpdatetCountry(data);
+                        UpdateCountry(data);
                         break;
                     default:
                         break;
@@ -77,7 +77,7 @@ namespace DosiBase.Classes
         /// <summary>
         /// Same pattern as UpdateProfession, keyed on Oid.
         /// </summary>
-        private static void UpdatetOperation(RegisterData data)
+        private static void UpdateOperation(RegisterData data)
         {
             tOperation retVal_Operation = new tOperation();
 
@@ -106,7 +106,7 @@ namespace DosiBase.Classes
         /// <summary>
         /// Same pattern as UpdateProfession, keyed on RCid.
         /// </summary>
-        private static void UpdatetRiskCategory(RegisterData data)
+        private static void UpdateRiskCategory(RegisterData data)
         {
             tRiskCategory retVal_RiskCategory = new tRiskCategory();
 
@@ -135,7 +135,7 @@ namespace DosiBase.Classes
         /// <summary>
         /// Same pattern as UpdateProfession, keyed on COid.
         /// </summary>
-        private static void UpdatetCountry(RegisterData data)
+        private static void UpdateCountry(RegisterData data)
         {
             tCountry retVal_Country = new tCountry();
 

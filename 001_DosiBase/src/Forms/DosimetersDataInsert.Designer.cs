@@ -244,7 +244,7 @@ namespace DosiBase.Forms
             this.Name = "DosimetersDataInsert";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Edit";
-            this.Load += new System.EventHandler(this.DosimetersDataEdit_Load);
+            this.Load += new System.EventHandler(this.DosimetersDataInsert_Load);
             ((System.ComponentModel.ISupportInitialize)(this.errorProviderInsert)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -41,7 +41,7 @@ namespace DosiBase.Forms
             dateTimePicker1.CustomFormat = Program.FullDateFormat;
         }
 
-        private void DosimetersDataEdit_Load(object sender, EventArgs e)
+        private void DosimetersDataInsert_Load(object sender, EventArgs e)
         {
             // A DDid of 0 or less opens the dialog blank for a new reading.
             if (this.DDid > 0)
@@ -74,7 +74,7 @@ namespace DosiBase.Forms
                 try
                 {
                     // Only the calendar date is stored; .Date drops any time part.
-                    ClientDoseReviewProcess.InsertClientDosimetersDat(item, this.Cid, dateTimePicker1.Value.Date, this.Tid);
+                    ClientDoseReviewProcess.InsertClientDosimetersData(item, this.Cid, dateTimePicker1.Value.Date, this.Tid);
                 }
                 catch (Exception ex)
                 {
@@ -104,8 +104,7 @@ namespace DosiBase.Forms
         {
             using (var view = new DosimeterTypesView())
             {
-                var result = view.ShowDialog();
-                if (result == DialogResult.OK)
+                if (view.ShowDialog() == DialogResult.OK)
                 {
                     this.Tid = view.SelectedItem.Tid;
                     tbType.Text = view.SelectedItem.Type;

@@ -143,19 +143,19 @@ namespace DosiBase.Forms
                     // divided by UnitCoefficient, so a stored 2500 with a coefficient of 1000
                     // shows as 2.5.
                     if (drow.Hp10 != 0)
-                        aRow.SubItems.Add((Convert.ToDecimal(drow.Hp10) / Program.UnitCoefficient).ToString(Program.NumberFormat));
+                        aRow.SubItems.Add((drow.Hp10 / Program.UnitCoefficient).ToString(Program.NumberFormat));
                     else
                         aRow.SubItems.Add("");
                     if (drow.Hp10G != 0)
-                        aRow.SubItems.Add((Convert.ToDecimal(drow.Hp10G) / Program.UnitCoefficient).ToString(Program.NumberFormat));
+                        aRow.SubItems.Add((drow.Hp10G / Program.UnitCoefficient).ToString(Program.NumberFormat));
                     else
                         aRow.SubItems.Add("");
                     if (drow.Hp07 != 0)
-                        aRow.SubItems.Add((Convert.ToDecimal(drow.Hp07) / Program.UnitCoefficient).ToString(Program.NumberFormat));
+                        aRow.SubItems.Add((drow.Hp07 / Program.UnitCoefficient).ToString(Program.NumberFormat));
                     else
                         aRow.SubItems.Add("");
                     if (drow.Hp10N != 0)
-                        aRow.SubItems.Add((Convert.ToDecimal(drow.Hp10N) / Program.UnitCoefficient).ToString(Program.NumberFormat));
+                        aRow.SubItems.Add((drow.Hp10N / Program.UnitCoefficient).ToString(Program.NumberFormat));
                     else
                         aRow.SubItems.Add("");
                     aRow.SubItems.Add(drow.Kas);
@@ -212,22 +212,22 @@ namespace DosiBase.Forms
         /// </summary>
         private string ConvertHistoryStatus(string status)
         {
-            string ReassignedToStart = "Data for";
-            string ReassignmentFromStart = "Assigned to";
-            string ReassignmentFrom2Start = "Reassigned from";
+            string DataForStart = "Data for";
+            string AssignedToStart = "Assigned to";
+            string ReassignedFromStart = "Reassigned from";
             string ReturnStart = "Returned without data reading from";
 
-            // Reassignment To
-            if (status.StartsWith(ReassignedToStart))
-                return Program.Translate(ReassignedToStart) + " " + status.Substring(ReassignedToStart.Length).Trim();
+            // Data for
+            if (status.StartsWith(DataForStart))
+                return Program.Translate(DataForStart) + " " + status.Substring(DataForStart.Length).Trim();
 
-            // Reassignment From
-            if (status.StartsWith(ReassignmentFromStart))
-                return Program.Translate(ReassignmentFromStart) + " " + status.Substring(ReassignmentFromStart.Length).Trim();
+            // Assigned to
+            if (status.StartsWith(AssignedToStart))
+                return Program.Translate(AssignedToStart) + " " + status.Substring(AssignedToStart.Length).Trim();
 
-            // Reassignment From 2
-            if (status.StartsWith(ReassignmentFrom2Start))
-                return Program.Translate(ReassignmentFrom2Start) + " " + status.Substring(ReassignmentFrom2Start.Length).Trim();
+            // Reassigned from
+            if (status.StartsWith(ReassignedFromStart))
+                return Program.Translate(ReassignedFromStart) + " " + status.Substring(ReassignedFromStart.Length).Trim();
             
             // Return to account
             if (status.StartsWith(ReturnStart))

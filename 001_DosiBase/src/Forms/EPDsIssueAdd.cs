@@ -187,17 +187,17 @@ namespace DosiBase.Forms
                 // On re-issue the registration number is written to the device. Otherwise a
                 // twelve-digit yyyyMMddHHmm stamp is written from server time, zero-padded so that
                 // 9:05 becomes "0905".
-                string name;
+                string wearerId;
                 if (Program.ReIssue)
-                    name = Client.RegNo.ToString();
+                    wearerId = Client.RegNo;
                 else
-                    name = dateTime.Year.ToString("D4") +
+                    wearerId = dateTime.Year.ToString("D4") +
                                      dateTime.Month.ToString("D2") +
                                      dateTime.Day.ToString("D2") +
                                      dateTime.Hour.ToString("D2") +
                                      dateTime.Minute.ToString("D2");
 
-                var status = this.Epd.Issue(name, this.Client.Name, DeviceThreshold);
+                var status = this.Epd.Issue(wearerId, this.Client.Name, DeviceThreshold);
 
                 // Nothing is written to the database unless the device confirms the issue.
                 if (!Epd.IssueAccept())
@@ -216,7 +216,7 @@ namespace DosiBase.Forms
                 var insertId = Program.dc.pEPDsIssue(0, Client.Cid, tEPDs.First().Did, "I", Program.ProgramUser.Uid, Program.GetSeverDateTime(), deviceThresholdId).First().Result;
                 // A null alarm list is stored as a database null rather than the JSON text "null".
                 var alarmsJson = status.DoseAlarms != null ? JsonConvert.SerializeObject(status.DoseAlarms) : null;
-                var statusResult = Program.dc.pEpdStatus_Insert(
+                Program.dc.pEpdStatus_Insert(
                     insertId,
                     (uint)status.OperatingStatus,
                     (uint)status.FaultStatus,
@@ -238,8 +238,6 @@ namespace DosiBase.Forms
 
         protected override Boolean ProcessCmdKey(ref Message msg, Keys keyData)
         {
-                Boolean Done = false;
-
                 // Enter in the registration box runs the lookup and is consumed so it goes no
                 // further.
                 if ((keyData == Keys.Return)  &&  ActiveControl == tbRegNo)
@@ -248,7 +246,7 @@ namespace DosiBase.Forms
                    return true;
                 }
 
-            return Done;
+            return false;
         }
         private void UpdateClient()
         {
@@ -287,17 +285,17 @@ namespace DosiBase.Forms
         private void bRegNo_Click(object sender, EventArgs e)
         {
             // This throws if no Main form is open.
-            var ListView = (from f in Application.OpenForms.OfType<Main>() select f.lvImages).First();
+            var images = (from f in Application.OpenForms.OfType<Main>() select f.lvImages).First();
 
-            ClientsFind Form = new ClientsFind(ListView, true, true);
-            Form.ShowDialog();
+            ClientsFind findForm = new ClientsFind(images, true, true);
+            findForm.ShowDialog();
             // GoTo stays null when the picker is cancelled.
-            if (Form.GoTo != null)
+            if (findForm.GoTo != null)
             {
-                tbRegNo.Text = Form.GoTo.RegNo;
+                tbRegNo.Text = findForm.GoTo.RegNo;
                 UpdateClient();
             }
-            Form.Dispose();
+            findForm.Dispose();
 
             tbRegNo.SelectAll();
             tbRegNo.Focus();
@@ -305,20 +303,18 @@ namespace DosiBase.Forms
 
         private void btnDeviceAlarmThreshold_Click(object sender, EventArgs e)
         {
-            using (var selectAlarmCauseForm = new EPDsDeviceThresholdSelect())
+            using (var thresholdSelectForm = new EPDsDeviceThresholdSelect())
             {
-                var dialogRes = selectAlarmCauseForm.ShowDialog();
-
-                if (dialogRes == DialogResult.OK)
+                if (thresholdSelectForm.ShowDialog() == DialogResult.OK)
                 {
-                    DeviceThreshold = selectAlarmCauseForm.SelectedDeviceThreshold;
+                    DeviceThreshold = thresholdSelectForm.SelectedDeviceThreshold;
                 }
             }
             txtDeviceAlarmThreshold.Text = DeviceThreshold != null && DeviceThreshold.EPDDeviceThresholdId > 0
                                                 ? DeviceThreshold.Description
                                                 : string.Empty;
             // The shared selection is read back by FillDeviceThreshold when the next dialog opens.
-            EPDDeviceThreshold.SelectedDeviceThreshold = DeviceThreshold != null ? DeviceThreshold : null;
+            EPDDeviceThreshold.SelectedDeviceThreshold = DeviceThreshold;
         }
 
         private void FillDeviceThreshold()

@@ -100,7 +100,7 @@ namespace DosiBase.Forms
                 // as 1.5 before NumberFormat applies.
                 if (hi.Hp10 != 0)
                 {
-                    lvi.SubItems.Add((Convert.ToDecimal(hi.Hp10) / Program.UnitCoefficient).ToString(Program.NumberFormat));
+                    lvi.SubItems.Add((hi.Hp10 / Program.UnitCoefficient).ToString(Program.NumberFormat));
                 }
                 else
                 {
@@ -109,7 +109,7 @@ namespace DosiBase.Forms
 
                 if (hi.Hp07 != 0)
                 {
-                    lvi.SubItems.Add((Convert.ToDecimal(hi.Hp07) / Program.UnitCoefficient).ToString(Program.NumberFormat));
+                    lvi.SubItems.Add((hi.Hp07 / Program.UnitCoefficient).ToString(Program.NumberFormat));
                 }
                 else
                 {
@@ -118,7 +118,7 @@ namespace DosiBase.Forms
 
                 if (hi.Hp10G != 0)
                 {
-                    lvi.SubItems.Add((Convert.ToDecimal(hi.Hp10G) / Program.UnitCoefficient).ToString(Program.NumberFormat));
+                    lvi.SubItems.Add((hi.Hp10G / Program.UnitCoefficient).ToString(Program.NumberFormat));
                 }
                 else
                 {
@@ -127,7 +127,7 @@ namespace DosiBase.Forms
 
                 if (hi.Hp10N != 0)
                 {
-                    lvi.SubItems.Add((Convert.ToDecimal(hi.Hp10N) / Program.UnitCoefficient).ToString(Program.NumberFormat));
+                    lvi.SubItems.Add((hi.Hp10N / Program.UnitCoefficient).ToString(Program.NumberFormat));
                 }
                 else
                 {
@@ -183,17 +183,17 @@ namespace DosiBase.Forms
         {
             // Deep copies keep the loaded statuses raw, so every print translates from the
             // original text. The report lists newest entries first.
-            List<cDosimetersHistory> listEPDsHistoryAnother = listEPDsHistory
+            List<cDosimetersHistory> reportRows = listEPDsHistory
                 .Select(i => i.DeepCopy())
                 .OrderByDescending(x => x.When)
                 .ToList();
 
-            foreach (var item in listEPDsHistoryAnother)
+            foreach (var item in reportRows)
             {
                 item.Status = ConvertHistoryStatus(item.Status);
             }
 
-            Program.ReportShowDialog(Text, "rDosimetersView", new string[] { }, new object[] { listEPDsHistoryAnother });
+            Program.ReportShowDialog(Text, "rDosimetersView", new string[] { }, new object[] { reportRows });
         }
 
         private void btnView_Click(object sender, EventArgs e)

@@ -18,7 +18,7 @@ namespace DosiBase.Forms
         public Preferences()
         {
             InitializeComponent();
-            LoadColotTheme();
+            LoadColorTheme();
             // The designer lays the panels out side by side to the right. Here they are moved onto
             // panelGeneral's spot and the form is shrunk, so only one page area is visible at a
             // time.
@@ -89,8 +89,7 @@ namespace DosiBase.Forms
             if (VersionNet == "") tbServer.ReadOnly = true;
 
             // read COM-ports from registry
-            string[] portList = SerialPort.GetPortNames();
-            foreach (var port in portList) cComNo.Items.Add(port);
+            foreach (var port in SerialPort.GetPortNames()) cComNo.Items.Add(port);
             // The stored port is added when it is missing, so it can still be selected on a machine
             // that doesn't report it now.
             if (cComNo.FindStringExact(Program.comNoString) == -1) cComNo.Items.Add(Program.comNoString);
@@ -100,7 +99,7 @@ namespace DosiBase.Forms
         /// Fills the theme list with ten fixed entries and selects the one whose Id matches the
         /// saved theme.
         /// </summary>
-        private void LoadColotTheme()
+        private void LoadColorTheme()
         {
             cbColorTheme.Items.Clear();
 
@@ -289,8 +288,7 @@ namespace DosiBase.Forms
                 var selectedTheme = cbColorTheme.SelectedItem as ColorThemeItem;
                 if (selectedTheme != null)
                 {
-                    string themeEnum = selectedTheme.Id.ToString();
-                    UpdateSetting(settings, "ColorTheme", themeEnum);
+                    UpdateSetting(settings, "ColorTheme", selectedTheme.Id.ToString());
                 }
 
                 // Kiosk mode writes the current login name and password into the settings file,

@@ -49,16 +49,16 @@ namespace DosiBase.Forms
 
             // Reads the threshold by the selected item's text, so the "-" entry is also passed
             // through as a lookup key.
-            var tet = DosiBase.Classes.EPDDeviceThreshold.ReadEpdDeviceThreshold(lvDeviceAlarmThreshold.SelectedItems[0].SubItems[0].Text); 
+            var threshold = DosiBase.Classes.EPDDeviceThreshold.ReadEpdDeviceThreshold(lvDeviceAlarmThreshold.SelectedItems[0].SubItems[0].Text); 
             Program.LastSelectedThreshold = lvDeviceAlarmThreshold.SelectedItems[0].Index;
-            DosiBase.Classes.EPDDeviceThreshold.SelectedDeviceThreshold = tet;
-            DeviceThreshold = tet;
+            DosiBase.Classes.EPDDeviceThreshold.SelectedDeviceThreshold = threshold;
+            DeviceThreshold = threshold;
             RegNo = tbRegNo.Text.Trim();
             // Matches the trimmed code against either an NFC code of type 1 or the RegNo, so a
             // scanned tag and a typed number both confirm the same person.
-            var dm = Program.dc.ExecuteQuery<vClient>("SELECT a.* FROM vClients a WITH (NOLOCK) left join tNFCCode b on b.IDx = a.Cid and b.Type = 1  WHERE a.Enabled = 'T' AND a.Type = 'U' AND (b.NFCCode = {0} or RegNo={0})", RegNo).ToList();
+            var matchingClients = Program.dc.ExecuteQuery<vClient>("SELECT a.* FROM vClients a WITH (NOLOCK) left join tNFCCode b on b.IDx = a.Cid and b.Type = 1  WHERE a.Enabled = 'T' AND a.Type = 'U' AND (b.NFCCode = {0} or RegNo={0})", RegNo).ToList();
 
-            if (dm.Count > 0)
+            if (matchingClients.Count > 0)
             {
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 this.Close();
@@ -71,7 +71,7 @@ namespace DosiBase.Forms
             
         }
 
-        void FillTreashold()
+        void FillThreshold()
         {
 
             var thresholds = DosiBase.Classes.EPDDeviceThreshold.ReadEpdDeviceThresholds().Select(o => { return o.Description; }).ToArray();
@@ -95,7 +95,7 @@ namespace DosiBase.Forms
 
         private void PromptRegNo_Load(object sender, EventArgs e)
         {
-            FillTreashold();
+            FillThreshold();
 
         }
 

@@ -29,7 +29,7 @@ namespace DosiBase.Classes.BusinessProcess
         /// Hp0300 = Hp10G, Hp0007 = Hp07, Hn = Hp10N. The stored row's key and values are copied
         /// back into item.
         /// </summary>
-        public static void InsertClientDosimetersDat(tDosimetersData item, long Cid, DateTime date, long Tid)
+        public static void InsertClientDosimetersData(tDosimetersData item, long Cid, DateTime date, long Tid)
         {
             try
             {
