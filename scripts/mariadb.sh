@@ -2,7 +2,7 @@
 #   db_start  starts a server of its own (data, socket, pid file and log under
 #             ${DOSIBASE_DB_DIR:-a new temporary folder}, TCP 127.0.0.1:${DOSIBASE_DB_PORT:-3310},
 #             lower_case_table_names=1) and, when the folder is new, creates database dosibase
-#             and loads 001_DosiBase/Database/0*.sql in name order, then sample.sql.
+#             and loads DosiBase/Database/0*.sql in name order, then sample.sql.
 #             It exports DOSIBASE_DB_DIR, DOSIBASE_DB_PORT, DOSIBASE_DB_PID and DOSIBASE_DB_CNF
 #             (`mariadb --defaults-file="$DOSIBASE_DB_CNF" -uroot dosibase` opens a root shell).
 #   db_stop   stops that server by its pid and waits until it has gone.
@@ -50,7 +50,7 @@ EOF
     # root keeps only its socket sign-in; the install also made password-less TCP ones.
     mariadb --defaults-file="$cnf" -uroot -e "DELETE FROM mysql.global_priv WHERE User = 'root' AND Host <> 'localhost';
       FLUSH PRIVILEGES; CREATE DATABASE dosibase CHARACTER SET utf8mb4" || return 1
-    for f in "$_dosibase_root"/001_DosiBase/Database/0*.sql "$_dosibase_root"/001_DosiBase/Database/sample.sql; do
+    for f in "$_dosibase_root"/DosiBase/Database/0*.sql "$_dosibase_root"/DosiBase/Database/sample.sql; do
       mariadb --defaults-file="$cnf" -uroot dosibase <"$f" || { echo "loading $f failed" >&2; return 1; }
     done
   fi

@@ -11,7 +11,7 @@ export DOSIBASE_EPD_FILE=${DOSIBASE_EPD_FILE:-$PWD/scripts/sample-epd.txt}
 db_start || exit 1
 mono stubs/DosiBaseServer/bin/Debug/net48/DosiBaseServer.exe "$DOSIBASE_SERVER_PORT" "$DOSIBASE_DB_PORT" dosibase &
 server=$!
-bin=001_DosiBase/bin/Debug/net48
+bin=DosiBase/bin/Debug/net48
 ini=${1:-$PWD/$bin/DosiBase.ini}
 sed -i "s/^ServerPort = .*/ServerPort = $DOSIBASE_SERVER_PORT/" "$ini"
 if [ -n "${DISPLAY:-}" ]; then mono "$bin/DosiBase.exe" "$ini"; else xvfb-run -a mono "$bin/DosiBase.exe" "$ini"; fi
